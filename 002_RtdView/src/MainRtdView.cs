@@ -166,7 +166,10 @@ namespace RtdView
         /// </summary>
         private void FormRTD_Resize(object sender, EventArgs e)
         {
-            calcDisplay();
+            // Mono's auto-scaling resizes the form inside InitializeComponent, before the
+            // constructor has set statListView; the constructor's own calcDisplay covers that.
+            if (statListView != null)
+                calcDisplay();
         }
 
         /// <summary>
@@ -1066,8 +1069,7 @@ namespace RtdView
 
         private void statisticConfiguration_Click(object sender, EventArgs e)
         {
-            statisticConfiguration sc = new statisticConfiguration();
-            sc.ShowDialog(this);
+            configuration.ShowDialog(this);
         }
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1078,8 +1080,7 @@ namespace RtdView
 
         private void cCMSServerToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Address address = new Address();
-            address.ShowDialog(this);
+            configuration.ShowDialog(this);
 
             // update title bar
             XmlReadWrite xmlConfig = new XmlReadWrite("rtdConfig.xml");

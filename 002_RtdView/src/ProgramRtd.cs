@@ -1249,7 +1249,7 @@ namespace RtdView
 
 
         // rtd stat interest
-        static uint[] skillsetColumn =
+        internal static uint[] skillsetColumn =
         {
             SKILLSET_NAME,
             153, 154, 157, 156, 151, 155, 152, 158, 159,
@@ -1258,27 +1258,27 @@ namespace RtdView
             167, 259
         };
 
-        static uint[] agentColumn =
+        internal static uint[] agentColumn =
         {
             DN_NAME,
             172, 173, 174, 175, 176, 178, 181, 182, 183,
             184, 187, 171, 179, 180, 186
         };
 
-        static uint[] applicationColumn =
+        internal static uint[] applicationColumn =
         {
             APP_NAME,
             134, 131, 132, 133, 135, 136, 137, 138, 139,
             140, 141, 142, 251, 143, 144, 145, 146, 147, 148
         };
 
-        static uint[] nodalColumn =
+        internal static uint[] nodalColumn =
         {
             NODAL_ID,
             191, 192, 193, 194, 195, 196
         };
 
-        static uint[] ivrColumn =
+        internal static uint[] ivrColumn =
         {
             IVR_NAME,
             211, 212, 213, 214, 215, 216, 217

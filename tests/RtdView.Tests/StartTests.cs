@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace RtdView.Tests
+{
+    public class StartTests
+    {
+        internal static object Field(object form, string name)
+        {
+            return form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        internal static void Tick(object form, string timer)
+        {
+            form.GetType().GetMethod(timer, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void MainWindowStartsAndItsDebugListGetsTheStartUpLines()
+        {
+            using (TestDir dir = new TestDir())
+            using (MainRtdView view = new MainRtdView())
+            {
+                Tick(view, "dispatcherTimer_Log");
+                ListView debugList = (ListView)Field(view, "listViewOut");
+                Assert.Contains(debugList.Items.Cast<ListViewItem>(), item => item.SubItems[1].Text == "RTD debug flag is off" || item.SubItems[1].Text.StartsWith("RTD Debug registry"));
+                Assert.True(File.Exists(Path.Combine(dir.Path, "CCMS_RTD_VIEW.log")));
+                Assert.Equal("RTD View \\\\", view.Text);
+            }
+        }
+
+        [Fact]
+        public void ConfigFileKeepsOtherKeysAndPasswordsRoundTrip()
+        {
+            using (TestDir dir = new TestDir())
+            {
+                XmlReadWrite config = new XmlReadWrite("missing.xml");
+                Assert.Equal("", config.getItem("ip"));
+                config.writeItem("ip", "127.0.0.1");
+                config.writeItem("usr", "supervisor");
+                config.writeItem("ip", "127.0.0.2");
+                Assert.Equal("127.0.0.2", config.getItem("ip"));
+                Assert.Equal("supervisor", config.getItem("usr"));
+                Assert.Equal("", config.getItem("passwd"));
+
+                string scrambled = ScramplePassword.Encrypt("s3cret", "RtdView");
+                Assert.NotEqual("s3cret", scrambled);
+                Assert.Equal("s3cret", ScramplePassword.Decrypt(scrambled, "RtdView"));
+                Assert.Equal("", ScramplePassword.Decrypt("", "RtdView"));
+            }
+        }
+    }
+}
