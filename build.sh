@@ -1,8 +1,9 @@
 #!/bin/bash
-# Builds everything: nirtdx.dll, RtdView.exe with the stand-ins in stubs/, and the tests.
+# Builds everything: the stand-ins in stubs/, nirtdx.dll and its example, RtdView.exe, and the tests.
 # "./build.sh test" then runs all tests (they need an X display: see README.md).
 set -e
 cd "$(dirname "$0")"
+dotnet build 001_Nirtdx/example -nologo -v q
 dotnet build tests/RtdView.Tests -nologo -v q
 if [ "$1" = "test" ]; then
     packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')

@@ -22,6 +22,12 @@ namespace RtdView.Tests
             Environment.CurrentDirectory = Path;
         }
 
+        // the server data of the nirtd stand-in, read from the working directory
+        public void Server(params string[] lines)
+        {
+            File.WriteAllLines(System.IO.Path.Combine(Path, "nirtd_server.txt"), lines);
+        }
+
         public void Dispose()
         {
             Environment.CurrentDirectory = previous;
