@@ -472,10 +472,7 @@ namespace RtdView
                           calcDisplay();
 
                           statisitcQueue.Clear();
-                          foreach (ListViewItem item in statListView.Items)
-                          {
-                            statListView.Items.Remove(item);
-                          }
+                          statListView.Items.Clear();
                         }
                     }
                     previousRtdState = ProgramRtd.RTD_STATE.down;

@@ -22,7 +22,7 @@ namespace RtdView
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.ClientSize = new System.Drawing.Size(300, 60);
+            this.ClientSize = new System.Drawing.Size(330, 60);
         }
 
         // a text box for the key; number boxes take digits only, a password is stored scrambled
@@ -50,8 +50,8 @@ namespace RtdView
         {
             Label text = new Label();
             text.Text = label;
-            text.SetBounds(12, nextTop + 3, 120, 20);
-            input.SetBounds(140, nextTop, 145, 20);
+            text.SetBounds(12, nextTop + 3, 150, 20);
+            input.SetBounds(170, nextTop, 145, 20);
             input.Name = key;
             this.Controls.Add(text);
             this.Controls.Add(input);
@@ -67,17 +67,17 @@ namespace RtdView
         {
             Button button_ok = new Button();
             button_ok.Text = "OK";
-            button_ok.SetBounds(130, nextTop + 5, 75, 23);
+            button_ok.SetBounds(160, nextTop + 5, 75, 23);
             button_ok.Click += new EventHandler(button_ok_Click);
             Button button_cancel = new Button();
             button_cancel.Text = "Cancel";
-            button_cancel.SetBounds(210, nextTop + 5, 75, 23);
+            button_cancel.SetBounds(240, nextTop + 5, 75, 23);
             button_cancel.DialogResult = DialogResult.Cancel;
             this.Controls.Add(button_ok);
             this.Controls.Add(button_cancel);
             this.AcceptButton = button_ok;
             this.CancelButton = button_cancel;
-            this.ClientSize = new System.Drawing.Size(300, nextTop + 40);
+            this.ClientSize = new System.Drawing.Size(330, nextTop + 40);
             base.OnLoad(e);
         }
 

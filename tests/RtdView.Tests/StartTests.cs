@@ -34,6 +34,33 @@ namespace RtdView.Tests
         }
 
         [Fact]
+        public void StopRtdLeavesTheTableEmpty()
+        {
+            using (TestDir dir = new TestDir())
+            using (MainRtdView view = new MainRtdView())
+            {
+                dir.Server("user supervisor secret", "row 107 150=1", "row 107 150=2", "row 107 150=3");
+                XmlReadWrite config = new XmlReadWrite("rtdConfig.xml");
+                config.writeItem("ip", "127.0.0.1");
+                config.writeItem("usr", "supervisor");
+                config.writeItem("passwd", ScramplePassword.Encrypt("secret", "RtdView"));
+                ProgramRtd programRtd = (ProgramRtd)Field(view, "programRtd");
+                programRtd.startRtd();
+                ListView table = (ListView)Field(view, "listViewSkillset");
+                for (int i = 0; i < 100 && table.Items.Count < 3; i++)
+                {
+                    System.Threading.Thread.Sleep(50);
+                    Tick(view, "dispatcherTimer_HouseKeep");
+                }
+                Assert.Equal(3, table.Items.Count);
+
+                programRtd.shutdown();
+                Tick(view, "dispatcherTimer_HouseKeep");
+                Assert.Empty(table.Items);
+            }
+        }
+
+        [Fact]
         public void ConfigFileKeepsOtherKeysAndPasswordsRoundTrip()
         {
             using (TestDir dir = new TestDir())
