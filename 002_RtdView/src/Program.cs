@@ -12,6 +12,9 @@ namespace RtdView
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new MainRtdView());
+            // the program ends with its window, as on Windows; under Mono a stream thread of the
+            // native library, still running, would otherwise keep the process alive
+            Environment.Exit(0);
         }
     }
 }

@@ -9,7 +9,8 @@
  *   name <column> <id> <last name>[|<first name>]
  *   row <table> <column>=<value> ...      value: digits = number, "text" = string, <text> = buffer,
  *                                         anything else = string; a column not given is 0
- * Built with gcc as nirtd.dll, which Mono loads for DllImport("nirtd.dll").
+ * Built with gcc as nirtd.dll, which Mono loads for DllImport("nirtd.dll"). Like the real library it
+ * writes a line with OutputDebugStringA (from kernel32.dll, the stand-in beside it) for each call.
  */
 #include <errno.h>
 #include <pthread.h>
@@ -110,6 +111,16 @@ static struct {
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 static uint32_t lastError = 0;
 static uint32_t runningStreams = 0;
+
+void OutputDebugStringA(const char *text);
+
+/* one debug line for each call served */
+static void trace(const char *call)
+{
+    char line[128];
+    snprintf(line, sizeof(line), "nirtd: %s", call);
+    OutputDebugStringA(line);
+}
 
 static uint32_t result(uint32_t code)
 {
@@ -447,6 +458,7 @@ static int logged_in(void **authorization)
 
 uint32_t NIrtd_login(void **authorization, const char *server, const char *user, const char *password)
 {
+    trace(__func__);
     server_t *data;
     uint32_t i, rc = NIrtd_eINVALID_USER;
     if (server == NULL || *server == '\0')
@@ -487,6 +499,7 @@ static void end_stream(stream_t *stream);
 
 uint32_t NIrtd_logout(void **authorization)
 {
+    trace(__func__);
     if (!logged_in(authorization))
         return result(NIrtd_eNOT_LOGGED_IN);
     while (session.streams != NULL) {
@@ -505,6 +518,7 @@ uint32_t NIrtd_logout(void **authorization)
 
 uint32_t NIrtd_setRecovery(uint32_t pullPlugTimeout, uint32_t wakeupGranularity)
 {
+    trace(__func__);
     (void)pullPlugTimeout;
     (void)wakeupGranularity;
     return result(runningStreams > 0 ? NIrtd_eRECOVERY_TOO_LATE : NIrtd_eOK);
@@ -512,6 +526,7 @@ uint32_t NIrtd_setRecovery(uint32_t pullPlugTimeout, uint32_t wakeupGranularity)
 
 uint32_t NIrtd_getFirstLowError(void)
 {
+    trace(__func__);
     return lastError;
 }
 
@@ -519,6 +534,7 @@ uint32_t NIrtd_getFirstLowError(void)
 
 uint32_t NIrtd_allocateQuery(void **query, uint32_t table)
 {
+    trace(__func__);
     query_t *q;
     if (group_of_table(table) < 0)
         return result(NIrtd_eINVALID_TABLE);
@@ -532,6 +548,7 @@ uint32_t NIrtd_allocateQuery(void **query, uint32_t table)
 
 uint32_t NIrtd_freeQuery(void **query)
 {
+    trace(__func__);
     free_query(*query);
     *query = NULL;
     return NIrtd_eOK;
@@ -539,6 +556,7 @@ uint32_t NIrtd_freeQuery(void **query)
 
 uint32_t NIrtd_selectColumn(void **query, uint32_t column)
 {
+    trace(__func__);
     query_t *q = *query;
     if (q == NULL)
         return result(NIrtd_eQUERY_NULL);
@@ -550,12 +568,14 @@ uint32_t NIrtd_selectColumn(void **query, uint32_t column)
 
 uint32_t NIrtd_allocateConjunction(void **conjunction)
 {
+    trace(__func__);
     *conjunction = calloc(1, sizeof(conjunction_t));
     return NIrtd_eOK;
 }
 
 uint32_t NIrtd_freeConjunction(void **conjunction)
 {
+    trace(__func__);
     if (*conjunction != NULL) {
         free_conjunction_values(*conjunction);
         free(*conjunction);
@@ -566,6 +586,7 @@ uint32_t NIrtd_freeConjunction(void **conjunction)
 
 uint32_t NIrtd_addCondition(void **conjunction, uint32_t column, uint32_t oper, NIrtd_stValue *value)
 {
+    trace(__func__);
     conjunction_t *c = *conjunction;
     int group = group_of_column(column);
     if (c == NULL)
@@ -584,6 +605,7 @@ uint32_t NIrtd_addCondition(void **conjunction, uint32_t column, uint32_t oper, 
 
 uint32_t NIrtd_addConjunction(void **query, void **conjunction)
 {
+    trace(__func__);
     query_t *q = *query;
     conjunction_t *c = *conjunction;
     conjunction_t *copy;
@@ -607,6 +629,7 @@ uint32_t NIrtd_addConjunction(void **query, void **conjunction)
 
 uint32_t NIrtd_singleDataRequest(NIrtd_stTableGroup **tableGroup, void **authorization, void **query)
 {
+    trace(__func__);
     server_t *server;
     query_t *q;
     if (!logged_in(authorization))
@@ -624,6 +647,7 @@ uint32_t NIrtd_singleDataRequest(NIrtd_stTableGroup **tableGroup, void **authori
 
 uint32_t NIrtd_freeTableGroup(NIrtd_stTableGroup *tableGroup)
 {
+    trace(__func__);
     if (tableGroup == NULL)
         return result(NIrtd_eFREE_GROUP);
     free_table(tableGroup->deletedValues.table);
@@ -730,6 +754,7 @@ static void *stream_thread(void *arg)
 
 uint32_t NIrtd_startDataStream(void **authorization, void **query, uint32_t updateRate, NIrtd_callback callbackPointer, void **yourPointer, uint32_t *requestId)
 {
+    trace(__func__);
     stream_t *stream;
     if (!logged_in(authorization))
         return result(NIrtd_eNOT_LOGGED_IN);
@@ -774,6 +799,7 @@ static void end_stream(stream_t *stream)
 
 uint32_t NIrtd_stopDataStream(void **authorization, uint32_t requestId)
 {
+    trace(__func__);
     stream_t **link;
     if (!logged_in(authorization))
         return result(NIrtd_eNOT_LOGGED_IN);
@@ -792,6 +818,7 @@ uint32_t NIrtd_stopDataStream(void **authorization, uint32_t requestId)
 
 uint32_t NIrtd_allocateRow(void **row, NIrtd_stTable *table, uint32_t index)
 {
+    trace(__func__);
     table_t *t = table->table;
     if (t == NULL || index >= t->rows || index >= table->numberofrows)
         return result(NIrtd_eNO_ROW);
@@ -801,6 +828,7 @@ uint32_t NIrtd_allocateRow(void **row, NIrtd_stTable *table, uint32_t index)
 
 uint32_t NIrtd_allocateValue(NIrtd_stValue *value)
 {
+    trace(__func__);
     value->type = NIrtd_eNumber;
     value->number = 0;
     value->stringValue = NULL;
@@ -809,6 +837,7 @@ uint32_t NIrtd_allocateValue(NIrtd_stValue *value)
 
 void NIrtd_freeValue(NIrtd_stValue *value)
 {
+    trace(__func__);
     if (value->type != NIrtd_eNumber)
         free(value->stringValue);
     value->stringValue = NULL;
@@ -816,6 +845,7 @@ void NIrtd_freeValue(NIrtd_stValue *value)
 
 uint32_t NIrtd_getCol(NIrtd_stValue *value, void **row, uint32_t index)
 {
+    trace(__func__);
     row_t *r = *row;
     const value_t *v;
     if (r == NULL)
@@ -858,6 +888,7 @@ static int is_cached(uint32_t column)
 
 uint32_t NIrtd_getNameCacheforDataColumn(void **authorization, uint32_t column)
 {
+    trace(__func__);
     server_t *server;
     if (!logged_in(authorization))
         return result(NIrtd_eNOT_LOGGED_IN);
@@ -878,6 +909,7 @@ uint32_t NIrtd_getNameCacheforDataColumn(void **authorization, uint32_t column)
 
 uint32_t NIrtd_removeNameCacheforDataColumn(void **authorization, uint32_t column)
 {
+    trace(__func__);
     uint32_t i, kept = 0;
     if (!logged_in(authorization))
         return result(NIrtd_eNOT_LOGGED_IN);
@@ -906,6 +938,7 @@ uint32_t NIrtd_removeNameCacheforDataColumn(void **authorization, uint32_t colum
 
 uint32_t NIrtd_refreshNameCache(void **authorization)
 {
+    trace(__func__);
     server_t *server;
     uint32_t i;
     if (!logged_in(authorization))
@@ -924,6 +957,7 @@ uint32_t NIrtd_refreshNameCache(void **authorization)
 
 uint32_t NIrtd_allocateName(NIrtd_stName *name)
 {
+    trace(__func__);
     name->first_name = NULL;
     name->last_name = NULL;
     return NIrtd_eOK;
@@ -931,6 +965,7 @@ uint32_t NIrtd_allocateName(NIrtd_stName *name)
 
 uint32_t NIrtd_freeName(NIrtd_stName *name)
 {
+    trace(__func__);
     free(name->first_name);
     free(name->last_name);
     name->first_name = NULL;
@@ -956,6 +991,7 @@ static uint32_t find_name(const name_t *names, uint32_t count, uint32_t column, 
 
 uint32_t NIrtd_getName(void **authorization, uint32_t column, NIrtd_stValue *value, NIrtd_stName *name)
 {
+    trace(__func__);
     uint32_t rc;
     if (!logged_in(authorization))
         return result(NIrtd_eNOT_LOGGED_IN);
@@ -967,6 +1003,7 @@ uint32_t NIrtd_getName(void **authorization, uint32_t column, NIrtd_stValue *val
 
 uint32_t NIrtd_getFailedName(void **authorization, uint32_t column, NIrtd_stValue *value, NIrtd_stName *name)
 {
+    trace(__func__);
     server_t *server;
     uint32_t rc;
     if (!logged_in(authorization))
@@ -986,6 +1023,7 @@ uint32_t NIrtd_getFailedName(void **authorization, uint32_t column, NIrtd_stValu
 void NIrtd_interpAgentState(uint32_t returnedAgentState, uint32_t *ngccCallState, uint32_t *dnOutCallState, uint32_t *dnInCallState,
                             uint32_t *nacdCallState, uint32_t *acdCallState, uint32_t *walkawayState)
 {
+    trace(__func__);
     *ngccCallState = returnedAgentState & 0x00000FFF;
     *dnOutCallState = returnedAgentState & 0x0000F000;
     *dnInCallState = returnedAgentState & 0x000F0000;
