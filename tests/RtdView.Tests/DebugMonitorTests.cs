@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using System.Runtime.InteropServices;
 using System.Threading;
 using Xunit;
 
@@ -7,9 +6,6 @@ namespace RtdView.Tests
 {
     public class DebugMonitorTests
     {
-        [DllImport("kernel32.dll", CharSet = CharSet.Ansi)]
-        private static extern void OutputDebugStringA(string text);
-
         [Fact]
         public void DebugStringReachesTheHandlerWithThisProcessId()
         {
@@ -18,7 +14,7 @@ namespace RtdView.Tests
             ManualResetEvent received = new ManualResetEvent(false);
             OnOutputDebugStringHandler handler = (id, line) =>
             {
-                if (line != "debug line from the test")
+                if (line != "nirtd: NIrtd_interpAgentState")
                     return;
                 pid = id;
                 text = line;
@@ -28,7 +24,8 @@ namespace RtdView.Tests
             DebugMonitor.Start();
             try
             {
-                OutputDebugStringA("debug line from the test");
+                // the nirtd stand-in writes its line with kernel32's OutputDebugStringA
+                new Nirtdx.Nirtd().NIrtd_interpAgentState(0);
                 Assert.True(received.WaitOne(5000));
             }
             finally
@@ -37,7 +34,7 @@ namespace RtdView.Tests
                 DebugMonitor.OnOutputDebugString -= handler;
             }
             Assert.Equal(Process.GetCurrentProcess().Id, pid);
-            Assert.Equal("debug line from the test", text);
+            Assert.Equal("nirtd: NIrtd_interpAgentState", text);
         }
     }
 }
