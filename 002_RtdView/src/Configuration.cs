@@ -184,7 +184,7 @@ namespace RtdView
                 textBox_pullTime.Text = "30000";
             xml_parse.writeItem("pullTime", textBox_pullTime.Text);
             if (textBox_wakeup.Text.CompareTo("") == 0)
-                textBox_wakeup.Text = "10000";
+                textBox_wakeup.Text = "1000";
             xml_parse.writeItem("wakeupTime", textBox_wakeup.Text);
             // Only indexes 0 to 5 write a value. With no selection the stored type is left as it
             // was.

@@ -22,14 +22,25 @@ namespace RtdView.Tests
         [Fact]
         public void MainWindowStartsAndItsDebugListGetsTheStartUpLines()
         {
-            using (TestDir dir = new TestDir())
-            using (MainRtdView view = new MainRtdView())
+            const string key = @"HKEY_LOCAL_MACHINE\SOFTWARE\Nortel\RTapi";
+            object debugOn = Microsoft.Win32.Registry.GetValue(key, "DebugOn", null);
+            Microsoft.Win32.Registry.SetValue(key, "DebugOn", 0, Microsoft.Win32.RegistryValueKind.DWord);
+            MainRtdView.message.Clear();
+            try
             {
-                Tick(view, "dispatcherTimer_Log");
-                ListView debugList = (ListView)Field(view, "listViewOut");
-                Assert.Contains(debugList.Items.Cast<ListViewItem>(), item => item.SubItems[1].Text == "RTD debug flag is off" || item.SubItems[1].Text.StartsWith("RTD Debug registry"));
-                Assert.True(File.Exists(Path.Combine(dir.Path, "CCMS_RTD_VIEW.log")));
-                Assert.Equal("RTD View \\\\", view.Text);
+                using (TestDir dir = new TestDir())
+                using (MainRtdView view = new MainRtdView())
+                {
+                    Tick(view, "dispatcherTimer_Log");
+                    ListView debugList = (ListView)Field(view, "listViewOut");
+                    Assert.Equal("RTD debug flag is off", debugList.Items[0].SubItems[1].Text);
+                    Assert.True(File.Exists(Path.Combine(dir.Path, "CCMS_RTD_VIEW.log")));
+                    Assert.Equal("RTD View \\\\", view.Text);
+                }
+            }
+            finally
+            {
+                Microsoft.Win32.Registry.SetValue(key, "DebugOn", debugOn ?? 0, Microsoft.Win32.RegistryValueKind.DWord);
             }
         }
 
