@@ -161,6 +161,13 @@ static void parse_value(const char *text, value_t *value)
     }
 }
 
+static void free_name(name_t *name)
+{
+    free(name->id);
+    free(name->last);
+    free(name->first);
+}
+
 static void free_server(server_t *server)
 {
     uint32_t i, j;
@@ -171,9 +178,7 @@ static void free_server(server_t *server)
         free(server->password[i]);
     }
     for (i = 0; i < server->names; i++) {
-        free(server->name[i].id);
-        free(server->name[i].last);
-        free(server->name[i].first);
+        free_name(&server->name[i]);
     }
     for (i = 0; i < server->rows; i++) {
         for (j = 0; j < server->row[i].cells; j++)
@@ -486,9 +491,7 @@ static void clear_names(void)
 {
     uint32_t i;
     for (i = 0; i < session.names; i++) {
-        free(session.name[i].id);
-        free(session.name[i].last);
-        free(session.name[i].first);
+        free_name(&session.name[i]);
     }
     free(session.name);
     session.name = NULL;
@@ -924,9 +927,7 @@ uint32_t NIrtd_removeNameCacheforDataColumn(void **authorization, uint32_t colum
     session.cachedCount = kept;
     for (i = 0, kept = 0; i < session.names; i++) {
         if (session.name[i].column == column) {
-            free(session.name[i].id);
-            free(session.name[i].last);
-            free(session.name[i].first);
+            free_name(&session.name[i]);
         } else {
             session.name[kept++] = session.name[i];
         }
