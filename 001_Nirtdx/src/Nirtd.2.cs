@@ -43,6 +43,11 @@ namespace Nirtdx
         private static IntPtr NIrtd_tQuery = IntPtr.Zero;
         private static IntPtr NIrtd_tConjunction = IntPtr.Zero;
         /// <summary>
+        /// The table group of the last single data request. Its tables are read after the request
+        /// returns, so it is freed by the next request or by logout.
+        /// </summary>
+        private static IntPtr NIrtd_tTableGroup = IntPtr.Zero;
+        /// <summary>
         /// Every native call returns this on success. Any other value is turned into an exception
         /// by getNIrtdException.
         /// </summary>
@@ -164,6 +169,14 @@ namespace Nirtdx
                 if (res != NIrtd_eOK)
                 {
                     throw Nirtd.getNIrtdException(res);
+                }
+            }
+
+            ~NIrtd_allocateRow()
+            {
+                if (rowPtr != IntPtr.Zero)
+                {
+                    rtd_c.NIrtd_freeRow(ref rowPtr);
                 }
             }
 
@@ -676,6 +689,11 @@ namespace Nirtdx
             {
                 rtd_c.NIrtd_freeConjunction(ref NIrtd_tConjunction);
             }
+            if (NIrtd_tTableGroup != IntPtr.Zero)
+            {
+                rtd_c.NIrtd_freeTableGroup(NIrtd_tTableGroup);
+                NIrtd_tTableGroup = IntPtr.Zero;
+            }
             uint rtxRes = rtd_c.NIrtd_logout(ref NIrtd_tAPIauth);
             // Clearing the handle before the check means a failed logout still leaves this wrapper
             // logged out.
@@ -735,10 +753,15 @@ namespace Nirtdx
 
         /// <summary>
         /// Runs the current query once and wraps the three native result tables. The table pointers
-        /// stay in native memory and are not freed here.
+        /// stay in native memory until the next request or logout frees them.
         /// </summary>
         public NIrtd_TableGroup NIrtd_singleDataRequest()
         {
+            if (NIrtd_tTableGroup != IntPtr.Zero)
+            {
+                rtd_c.NIrtd_freeTableGroup(NIrtd_tTableGroup);
+                NIrtd_tTableGroup = IntPtr.Zero;
+            }
             IntPtr tableGroup = IntPtr.Zero;
             uint rtxRes = rtd_c.NIrtd_singleDataRequest(ref tableGroup, ref NIrtd_tAPIauth, ref NIrtd_tQuery);
 
@@ -746,6 +769,7 @@ namespace Nirtdx
             {
                 throw getNIrtdException(rtxRes);
             }
+            NIrtd_tTableGroup = tableGroup;
             // Copies the native group header into a managed struct so its three table headers can
             // be read.
             Object tmp = Marshal.PtrToStructure(tableGroup, typeof(rtd_c.NIrtd_stTableGroup));

@@ -181,7 +181,9 @@ namespace RtdView
             ListViewItem lvi = null;
             while (message.Count != 0)
             {
-                String display = message.Dequeue();
+                String display;
+                lock (message)
+                    display = message.Dequeue();
                 if (display != null) {
                     // The first character of each queued line is read as its log level and the
                     // rest as its text. A queued "3abc" is logged at level 3 with the text "abc".
@@ -214,10 +216,10 @@ namespace RtdView
                         switch (currentTimeSeq)
                         {
                             case timeSeq.timeAndDate:
-                                 lvi = listViewOut.Items.Add(String.Format("{0:yyyy-MM-dd hh:mm:ss} ", DateTime.Now));
+                                 lvi = listViewOut.Items.Add(String.Format("{0:yyyy-MM-dd HH:mm:ss} ", DateTime.Now));
                                  break;
                             case timeSeq.time:
-                                 lvi = listViewOut.Items.Add(String.Format("{0:hh:mm:ss} ", DateTime.Now));
+                                 lvi = listViewOut.Items.Add(String.Format("{0:HH:mm:ss} ", DateTime.Now));
                                  break;
                             case timeSeq.sequence:
                                  lvi = listViewOut.Items.Add(currentSequence.ToString());
@@ -602,7 +604,9 @@ namespace RtdView
             // process all the statistics
             while(statisitcQueue.Count != 0)
             {
-              StatTransaction st = (StatTransaction ) statisitcQueue.Dequeue();
+              StatTransaction st;
+              lock (statisitcQueue)
+                  st = (StatTransaction ) statisitcQueue.Dequeue();
               switch(st.getAction())
               {
                 case StatTransaction.trans.add: // assume unique
@@ -624,8 +628,8 @@ namespace RtdView
                     }
                 case StatTransaction.trans.delete:
                     {
-                         ListViewItem item = statListView.FindItemWithText(st.getId());
-                      if(item == null) return;
+                         ListViewItem item = statListView.FindItemWithText(st.getId(), false, 0, false);
+                      if(item == null) break;
                          statListView.Items.Remove(item);
                          break;
                     }
@@ -634,7 +638,7 @@ namespace RtdView
                          // Matches the id exactly against column 0 only, starting from the first
                          // row: subitems are not searched and no prefix match is done.
                          ListViewItem item = statListView.FindItemWithText(st.getId(), false, 0, false);
-                      if(item == null) return;
+                      if(item == null) break;
                          String [] values = st.getInfo();
                          // SubItems[i] needs the row to hold at least values.Length columns. That
                          // holds when the update carries as many values as the add that created
@@ -851,7 +855,9 @@ namespace RtdView
             // multi-send test is running.
             if (verifyConnectionToolStripMenuItem.Text.CompareTo("Test Network Connection") == 0)
             {
-                // Each send can block up to the timeout, so pinging runs on its own thread.
+                // Each send can block up to the timeout, so pinging runs on its own thread. The flag
+                // is raised before the thread starts, so a Stop pressed meanwhile is not undone.
+                continuousPing = true;
                 Thread startCallback = new Thread(ContinuosPing);
                 startCallback.Start();
                   // A single send ends quickly and keeps the start label. Continuous or multi-send
@@ -884,7 +890,7 @@ namespace RtdView
         /// </summary>
         private void cToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string errorMessage = (string)Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Nortel\Setup\NINameserver", "ErrorMessage", "Error");
+            string errorMessage = (string)(Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Nortel\Setup\NINameserver", "ErrorMessage", "Error") ?? "Error");
             if(errorMessage.CompareTo("OKAY !!") != 0)
             {
                 display.displayInfoLine(2,"RTD Registry configuration is not configured correctly - incorrect ErrorMessage");
@@ -1341,8 +1347,8 @@ namespace RtdView
         private void fontToolStripMenuItem_Click(object sender, EventArgs e)
         {
             FontDialog dlg = new FontDialog();
-            dlg.ShowDialog(this);
-            listViewOut.Font = dlg.Font;
+            if (dlg.ShowDialog(this) == DialogResult.OK)
+                listViewOut.Font = dlg.Font;
         }
 
         private void toolStripMenuItem_append_Click(object sender, EventArgs e)
@@ -1377,6 +1383,7 @@ namespace RtdView
         private void toolStripMenuItem_contPings_Click(object sender, EventArgs e)
         {
             // Starts a test without switching the menu to the stop label.
+            continuousPing = true;
             Thread startCallback = new Thread(ContinuosPing);
             startCallback.Start();
         }
@@ -1443,7 +1450,7 @@ namespace RtdView
 
             if(file != null)
             {
-              file.WriteLine(String.Format("{0:yyyy-MM-dd hh:mm:ss} ", DateTime.Now));
+              file.WriteLine(String.Format("{0:yyyy-MM-dd HH:mm:ss} ", DateTime.Now));
               file.WriteLine("IP=" + stringIp + ", TTL=" + packetOptions.Ttl+ ", Timeout=" + configuration.timeout+
                                  ", Don't fragment=" + packetOptions.DontFragment.ToString() + ",Packet Data=" + data);
               // The header names the same six fields that are written for each reply below.
@@ -1454,7 +1461,6 @@ namespace RtdView
             // do ping
             System.Net.NetworkInformation.PingReply reply = null;
             int sentCount=0;
-            continuousPing = true;
             // sentCount is incremented inside the condition, so a send that throws still counts.
             // With numberOfSends 3 the check sees 0, 1 and 2 and fails at 3, giving three sends.
             // continuousPing is read on every pass, so Stop ends the loop at the next check.
@@ -1470,8 +1476,8 @@ namespace RtdView
                   display.displayInfoLine(2,"Send failure: " +  except.Message);
                   numberFailed++;
                   display.displayInfoLine(2,"Number of failed sends =" + numberFailed);
-                  // continue skips the delay below, so after a send that throws, the next attempt
-                  // follows at once.
+                  // continue skips the rest of the pass, so the same delay as below is taken here.
+                  Thread.Sleep(configuration.delayBtwnPacket < 1 ? 250 : (int)configuration.delayBtwnPacket * 1000);
                   continue;
                 }
 
@@ -1493,7 +1499,7 @@ namespace RtdView
                       averageRoundTrip = (totalRoundTrip/numberSuccessful);
                       if(file != null)
                       {
-                        file.WriteLine(String.Format("{0:yyyy-MM-dd hh:mm:ss}", DateTime.Now) + ", " +  reply.Status + ", " +  reply.RoundtripTime + ", " + averageRoundTrip + ", " + numberSuccessful + ", " + reply.Buffer.Length);
+                        file.WriteLine(String.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now) + ", " +  reply.Status + ", " +  reply.RoundtripTime + ", " + averageRoundTrip + ", " + numberSuccessful + ", " + reply.Buffer.Length);
                       }
                     }
                     else
@@ -1503,7 +1509,7 @@ namespace RtdView
                       {
                         // Failed replies write 0 for the average and the success count, keeping
                         // the column count of the header.
-                        file.WriteLine(String.Format("{0:yyyy-MM-dd hh:mm:ss}", DateTime.Now) + ", " +  reply.Status + ", " +  reply.RoundtripTime + ", 0, 0, " + reply.Buffer.Length);
+                        file.WriteLine(String.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now) + ", " +  reply.Status + ", " +  reply.RoundtripTime + ", 0, 0, " + reply.Buffer.Length);
                       }
                     }
                     if(file != null)

@@ -923,12 +923,15 @@ namespace RtdView
             }
             DateTime dt2 = DateTime.Now;
             var diffInSeconds = dt2.Subtract(dt1);
-            // TimeSpan.Seconds is only the seconds part, 0 to 59, not the total. For example, a 75
-            // second login gives Seconds = 15, which does not trip this check, while 16 seconds
-            // does.
-            if (diffInSeconds.Seconds > 15)
+            // A login of more than 15 seconds in all is refused, and its session is logged out.
+            if (diffInSeconds.TotalSeconds > 15)
             {
                 display.displayInfoLine(2, "login delay, too long");
+                try
+                {
+                    rtda.NIrtd_logout();
+                }
+                catch (Exception) { }
                 rtdState = RTD_STATE.down;
                 return;
             }
@@ -1205,6 +1208,7 @@ namespace RtdView
                 {
                     case RTD_STAT.agent:
                         rtda.NIrtd_removeNameCacheforDataColumn(DN_NAME);
+                        rtda.NIrtd_removeNameCacheforDataColumn(SKILLSET_NAME);
                         break;
                     case RTD_STAT.application:
                         rtda.NIrtd_removeNameCacheforDataColumn(APP_NAME);
@@ -1216,8 +1220,7 @@ namespace RtdView
                     case RTD_STAT.route:
                         break;
                     default:
-                        // The default case also covers skillset. Agent mode cached skillset names
-                        // at start but only removes the agent cache here.
+                        // The default case also covers skillset.
                         rtda.NIrtd_removeNameCacheforDataColumn(SKILLSET_NAME);
                         break;
                 }
@@ -1631,7 +1634,8 @@ namespace RtdView
                         }
 
                         StatTransaction transaction = new StatTransaction(name, action, fields);
-                        statisitcQueue.Enqueue(transaction);
+                        lock (statisitcQueue)
+                            statisitcQueue.Enqueue(transaction);
                     }
 
                     try
@@ -1767,7 +1771,8 @@ namespace RtdView
                         }
                         // A delete carries no fields, only the display name.
                         StatTransaction transaction = new StatTransaction(name, StatTransaction.trans.delete, null);
-                        statisitcQueue.Enqueue(transaction);
+                        lock (statisitcQueue)
+                            statisitcQueue.Enqueue(transaction);
                     }
 
                     // In the string case the parsed id is written back into value, so this cast
@@ -2003,7 +2008,8 @@ namespace RtdView
                         }
 
                         StatTransaction transaction = new StatTransaction(name, StatTransaction.trans.update, fields);
-                        statisitcQueue.Enqueue(transaction);
+                        lock (statisitcQueue)
+                            statisitcQueue.Enqueue(transaction);
                     }
 
                     // The old entry is removed before the add because Hashtable.Add throws on a

@@ -829,6 +829,14 @@ uint32_t NIrtd_allocateRow(void **row, NIrtd_stTable *table, uint32_t index)
     return NIrtd_eOK;
 }
 
+/* a row handle points into its table, so freeing it only clears the handle */
+uint32_t NIrtd_freeRow(void **row)
+{
+    trace(__func__);
+    *row = NULL;
+    return NIrtd_eOK;
+}
+
 uint32_t NIrtd_allocateValue(NIrtd_stValue *value)
 {
     trace(__func__);

@@ -74,6 +74,19 @@ namespace RtdView.Tests
             }
         }
 
+        // Options > Test Network Connection, waited for until the ping thread ends; gives the time
+        // it took
+        private static long Ping(MainRtdView view, Queue<string> report)
+        {
+            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+            Click(view, "verifyOnnectionToolStripMenuItem_Click");
+            for (int i = 0; i < 200 && !Lines(report).Contains("Ending Packet sends"); i++)
+                System.Threading.Thread.Sleep(50);
+            Assert.Contains("Ending Packet sends", Lines(report));
+            StartTests.Tick(view, "dispatcherTimer_HouseKeep");
+            return watch.ElapsedMilliseconds;
+        }
+
         [Fact]
         public void PingLoopCountsRepliesAndCapturesThemToFile()
         {
@@ -88,18 +101,24 @@ namespace RtdView.Tests
                     configuration.delayBtwnPacket = 0;
                     configuration.captureToFile = true;
                     configuration.fileName = Path.Combine(dir.Path, "ping.csv");
-                    view.ContinuosPing();
+                    Ping(view, report);
 
                     string[] lines = Lines(report);
                     for (int count = 1; count <= 3; count++)
                         Assert.Contains(lines, line => line.StartsWith("Successful ping - Number of successful pings:" + count + ","));
-                    Assert.Contains("Ending Packet sends", lines);
 
                     string[] csv = File.ReadAllLines(configuration.fileName);
                     Assert.Equal(6, csv.Length);
                     Assert.Equal("Time, Result, RoundTripTime, AvgRoundTripTime, SuccessfulSendCount, BufferSize", csv[2]);
                     for (int count = 1; count <= 3; count++)
                         Assert.Matches(", Success, [0-9]+, [0-9]+, " + count + ", 55$", csv[2 + count]);
+
+                    // a send that throws waits out the same 250 ms delay as a reply
+                    new XmlReadWrite("rtdConfig.xml").writeItem("ip", "no.such.host.invalid");
+                    configuration.numberOfSends = 2;
+                    report.Clear();
+                    Assert.True(Ping(view, report) >= 500);
+                    Assert.Contains("Number of failed sends =2", Lines(report));
                 }
             }
         }

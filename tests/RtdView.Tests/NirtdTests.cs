@@ -92,6 +92,43 @@ namespace RtdView.Tests
         }
 
         [Fact]
+        public void ASingleRequestsTableGroupIsFreedByTheNextRequestOrLogout()
+        {
+            // the nirtd stand-in writes a debug line per call
+            List<string> calls = new List<string>();
+            OnOutputDebugStringHandler handler = (pid, line) =>
+            {
+                lock (calls)
+                    if (line.Contains("DataRequest") || line.Contains("TableGroup") || line.Contains("logout"))
+                        calls.Add(line);
+            };
+            DebugMonitor.OnOutputDebugString += handler;
+            DebugMonitor.Start();
+            try
+            {
+                rtd.NIrtd_login("127.0.0.1", "supervisor", "secret");
+                SkillsetQuery();
+                rtd.NIrtd_singleDataRequest();
+                rtd.NIrtd_singleDataRequest();
+                rtd.NIrtd_logout();
+                for (int i = 0; i < 100; i++)
+                {
+                    lock (calls)
+                        if (calls.Contains("nirtd: NIrtd_logout"))
+                            break;
+                    Thread.Sleep(50);
+                }
+            }
+            finally
+            {
+                DebugMonitor.Stop();
+                DebugMonitor.OnOutputDebugString -= handler;
+            }
+            Assert.Equal(new[] { "nirtd: NIrtd_singleDataRequest", "nirtd: NIrtd_freeTableGroup", "nirtd: NIrtd_singleDataRequest",
+                "nirtd: NIrtd_freeTableGroup", "nirtd: NIrtd_logout" }, calls);
+        }
+
+        [Fact]
         public void RowsGiveNumbersStringsAndBuffersInSelectedOrderAndZeroForMissingColumns()
         {
             rtd.NIrtd_login("127.0.0.1", "supervisor", "secret");

@@ -45,12 +45,12 @@ namespace RtdView.Tests
         }
 
         [Fact]
-        public void StopRtdLeavesTheTableEmpty()
+        public void AStreamedDeleteRemovesItsOwnRowAndStopRtdLeavesTheTableEmpty()
         {
             using (TestDir dir = new TestDir())
             using (MainRtdView view = new MainRtdView())
             {
-                dir.Server("user supervisor secret", "row 107 150=1", "row 107 150=2", "row 107 150=3");
+                dir.Server("user supervisor secret", "row 107 150=10", "row 107 150=1", "row 107 150=2");
                 XmlReadWrite config = new XmlReadWrite("rtdConfig.xml");
                 config.writeItem("ip", "127.0.0.1");
                 config.writeItem("usr", "supervisor");
@@ -64,6 +64,15 @@ namespace RtdView.Tests
                     Tick(view, "dispatcherTimer_HouseKeep");
                 }
                 Assert.Equal(3, table.Items.Count);
+
+                // skillset 1 leaves: its row goes, not the row of 10 that its id begins
+                dir.Server("user supervisor secret", "row 107 150=10", "row 107 150=2");
+                for (int i = 0; i < 100 && table.Items.Count > 2; i++)
+                {
+                    System.Threading.Thread.Sleep(50);
+                    Tick(view, "dispatcherTimer_HouseKeep");
+                }
+                Assert.Equal(new[] { "10", "2" }, table.Items.Cast<ListViewItem>().Select(item => item.Text));
 
                 programRtd.shutdown();
                 Tick(view, "dispatcherTimer_HouseKeep");
