@@ -3,7 +3,7 @@
 # "./build.sh test" then runs all tests (they need an X display: see README.md).
 set -e
 cd "$(dirname "$0")"
-dotnet build 001_Nirtdx/example -nologo -v q
+dotnet build Nirtdx/example -nologo -v q
 dotnet build tests/RtdView.Tests -nologo -v q
 if [ "$1" = "test" ]; then
     packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')

@@ -1,7 +1,7 @@
 /*
  * Stand-in for the vendor's native client library nirtd.dll and for the real-time statistics
  * server behind it, neither of which can be had here. It serves the calls that
- * 001_Nirtdx/src/Nirtd.2.cs makes, from a "server" held in a text file: its path comes from the
+ * Nirtdx/src/Nirtd.cs makes, from a "server" held in a text file: its path comes from the
  * environment variable NIRTD_DATA, else it is nirtd_server.txt in the working directory. The file
  * is read again by every call that asks the server, so an edit shows at the next call or stream
  * period. Its lines (README.md documents them):
