@@ -16,7 +16,7 @@ namespace RtdView
         public string packetData = "The quick brown fox jumped over the lazy dog 0123456789";
         public uint ttl = 120;
         public uint timeout = 120;
-        public bool donnotFragment = true;
+        public bool dontFragment = true;
         public uint delayBtwnPacket = 2;
         public string fileName = "NetworkAnalysisResult.csv";
         public bool captureToFile = false;
@@ -123,12 +123,11 @@ namespace RtdView
             if (textBox_tmOut.Text.CompareTo("") == 0)
                 textBox_tmOut.Text = timeout.ToString();
             timeout = System.UInt32.Parse(textBox_tmOut.Text);
-            // The checkbox is labelled "Don't Fragment", so checked means donnotFragment is true,
-            // whatever the control's name suggests.
+            // The checkbox is labelled "Don't Fragment", so checked means dontFragment is true.
             if(xml_parse.getItem("NetFrag").CompareTo("true")==0)
-                checkBox_allowFrag.Checked = donnotFragment = true;
+                checkBox_dontFrag.Checked = dontFragment = true;
             else
-                checkBox_allowFrag.Checked = donnotFragment = false;
+                checkBox_dontFrag.Checked = dontFragment = false;
             textBox_delayBtwnSend.Text = xml_parse.getItem("NetDelay");
             if (textBox_delayBtwnSend.Text.CompareTo("") == 0)
                 textBox_delayBtwnSend.Text = delayBtwnPacket.ToString();
@@ -170,7 +169,7 @@ namespace RtdView
             return true;
         }
         //apply
-        private void button8_Click(object sender, EventArgs e)
+        private void button_configApply_Click(object sender, EventArgs e)
         {
 
             XmlReadWrite xml_parse = new XmlReadWrite("rtdConfig.xml");
@@ -268,10 +267,10 @@ namespace RtdView
             }
             xml_parse.writeItem("NetTimeOut", textBox_tmOut.Text);
 
-            donnotFragment = checkBox_allowFrag.Checked;
+            dontFragment = checkBox_dontFrag.Checked;
             // True here means Don't Fragment is checked, the same mapping the constructor reads
             // back.
-            if (donnotFragment)
+            if (dontFragment)
                 xml_parse.writeItem("NetFrag", "true");
             else
                 xml_parse.writeItem("NetFrag", "false");
@@ -386,9 +385,9 @@ namespace RtdView
         /// <summary>
         /// OK saves through the Apply handler first, then closes. The button's DialogResult is OK.
         /// </summary>
-        private void button1_Click_1(object sender, EventArgs e)
+        private void button1_Click(object sender, EventArgs e)
         {
-            button8_Click(sender, e);
+            button_configApply_Click(sender, e);
             Close();
         }
         //ip box
@@ -426,7 +425,7 @@ namespace RtdView
             button_configApply.Enabled = true;
         }
 
-        private void checkBox_allowFrag_CheckedChanged(object sender, EventArgs e)
+        private void checkBox_dontFrag_CheckedChanged(object sender, EventArgs e)
         {
             button_configApply.Enabled = true;
         }
@@ -491,7 +490,7 @@ namespace RtdView
         private System.Windows.Forms.Label label16;
         private System.Windows.Forms.TextBox textBox_delayBtwnSend;
         private System.Windows.Forms.Label label15;
-        private System.Windows.Forms.CheckBox checkBox_allowFrag;
+        private System.Windows.Forms.CheckBox checkBox_dontFrag;
         private System.Windows.Forms.TextBox textBox_ttl;
         private System.Windows.Forms.Label label14;
         private System.Windows.Forms.CheckBox checkBox_sendCont;
@@ -551,7 +550,7 @@ namespace RtdView
             this.label16 = new System.Windows.Forms.Label();
             this.textBox_delayBtwnSend = new System.Windows.Forms.TextBox();
             this.label15 = new System.Windows.Forms.Label();
-            this.checkBox_allowFrag = new System.Windows.Forms.CheckBox();
+            this.checkBox_dontFrag = new System.Windows.Forms.CheckBox();
             this.textBox_ttl = new System.Windows.Forms.TextBox();
             this.label14 = new System.Windows.Forms.Label();
             this.textBox_packetData = new System.Windows.Forms.TextBox();
@@ -819,7 +818,7 @@ namespace RtdView
             this.tabPage3.Controls.Add(this.label16);
             this.tabPage3.Controls.Add(this.textBox_delayBtwnSend);
             this.tabPage3.Controls.Add(this.label15);
-            this.tabPage3.Controls.Add(this.checkBox_allowFrag);
+            this.tabPage3.Controls.Add(this.checkBox_dontFrag);
             this.tabPage3.Controls.Add(this.textBox_ttl);
             this.tabPage3.Controls.Add(this.label14);
             this.tabPage3.Controls.Add(this.textBox_packetData);
@@ -940,16 +939,16 @@ namespace RtdView
             this.label15.TabIndex = 5;
             this.label15.Text = "Timeout";
             // 
-            // checkBox_allowFrag
+            // checkBox_dontFrag
             // 
-            this.checkBox_allowFrag.AutoSize = true;
-            this.checkBox_allowFrag.Location = new System.Drawing.Point(49, 144);
-            this.checkBox_allowFrag.Name = "checkBox_allowFrag";
-            this.checkBox_allowFrag.Size = new System.Drawing.Size(98, 17);
-            this.checkBox_allowFrag.TabIndex = 4;
-            this.checkBox_allowFrag.Text = "Don\'t Fragment";
-            this.checkBox_allowFrag.UseVisualStyleBackColor = true;
-            this.checkBox_allowFrag.CheckedChanged += new System.EventHandler(this.checkBox_allowFrag_CheckedChanged);
+            this.checkBox_dontFrag.AutoSize = true;
+            this.checkBox_dontFrag.Location = new System.Drawing.Point(49, 144);
+            this.checkBox_dontFrag.Name = "checkBox_dontFrag";
+            this.checkBox_dontFrag.Size = new System.Drawing.Size(98, 17);
+            this.checkBox_dontFrag.TabIndex = 4;
+            this.checkBox_dontFrag.Text = "Don\'t Fragment";
+            this.checkBox_dontFrag.UseVisualStyleBackColor = true;
+            this.checkBox_dontFrag.CheckedChanged += new System.EventHandler(this.checkBox_dontFrag_CheckedChanged);
             // 
             // textBox_ttl
             // 
@@ -1003,7 +1002,7 @@ namespace RtdView
             this.button_configApply.TabIndex = 60;
             this.button_configApply.Text = "Apply";
             this.button_configApply.UseVisualStyleBackColor = true;
-            this.button_configApply.Click += new System.EventHandler(this.button8_Click);
+            this.button_configApply.Click += new System.EventHandler(this.button_configApply_Click);
             // 
             // button2
             // 
@@ -1024,7 +1023,7 @@ namespace RtdView
             this.button1.TabIndex = 58;
             this.button1.Text = "OK";
             this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click_1);
+            this.button1.Click += new System.EventHandler(this.button1_Click);
             // 
             // Configuration
             // 

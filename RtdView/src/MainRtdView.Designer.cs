@@ -19,7 +19,7 @@ namespace RtdView
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainRtdView));
             this.menuStrip_RtdView = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.logToFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.minimizeToTrayToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator_rtd_file = new System.Windows.Forms.ToolStripSeparator();
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.editToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -30,15 +30,15 @@ namespace RtdView
             this.autoScrollToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.clearDisplayToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.captureToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.logToFileToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.logToFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator_rtd_logging = new System.Windows.Forms.ToolStripSeparator();
             this.enableToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.enableRTDDLLLogginToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.enableRTDDLLLoggingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.optionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem_Configuration = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.verifyConnectionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.cToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.verifyRegistryToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.dLLVersionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.shutdownNbnmsrvcToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator_rtd_options1 = new System.Windows.Forms.ToolStripSeparator();
@@ -54,7 +54,7 @@ namespace RtdView
             this.nIrtdremoveNameCacheforDataColumnToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.nIrtdlogoutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            this.findToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.timeDisplayToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.dateTimeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.timeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.sequenceToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -82,7 +82,7 @@ namespace RtdView
             this.toolStripButton_DspDllLog = new System.Windows.Forms.ToolStripButton();
             this.toolStripButton_rtdLogging = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator_rtd_toolbar2 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripButton_ccmmServer = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButton_ccmsServer = new System.Windows.Forms.ToolStripButton();
             this.toolStripButton_verifyServer = new System.Windows.Forms.ToolStripButton();
             this.toolStripButton_verifyRegistry = new System.Windows.Forms.ToolStripButton();
             this.toolStripButton_dllVersion = new System.Windows.Forms.ToolStripButton();
@@ -205,19 +205,19 @@ namespace RtdView
             // fileToolStripMenuItem
             //
             this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.logToFileToolStripMenuItem,
+            this.minimizeToTrayToolStripMenuItem,
             this.toolStripSeparator_rtd_file,
             this.exitToolStripMenuItem});
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             this.fileToolStripMenuItem.Size = new System.Drawing.Size(35, 20);
             this.fileToolStripMenuItem.Text = "File";
             //
-            // logToFileToolStripMenuItem
+            // minimizeToTrayToolStripMenuItem
             //
-            this.logToFileToolStripMenuItem.Name = "logToFileToolStripMenuItem";
-            this.logToFileToolStripMenuItem.Size = new System.Drawing.Size(162, 22);
-            this.logToFileToolStripMenuItem.Text = "Minimize to Tray";
-            this.logToFileToolStripMenuItem.Click += new System.EventHandler(this.logToFileToolStripMenuItem_Click);
+            this.minimizeToTrayToolStripMenuItem.Name = "minimizeToTrayToolStripMenuItem";
+            this.minimizeToTrayToolStripMenuItem.Size = new System.Drawing.Size(162, 22);
+            this.minimizeToTrayToolStripMenuItem.Text = "Minimize to Tray";
+            this.minimizeToTrayToolStripMenuItem.Click += new System.EventHandler(this.minimizeToTrayToolStripMenuItem_Click);
             //
             // toolStripSeparator_rtd_file
             //
@@ -289,22 +289,22 @@ namespace RtdView
             // captureToolStripMenuItem
             //
             this.captureToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.logToFileToolStripMenuItem1,
+            this.logToFileToolStripMenuItem,
             this.toolStripSeparator_rtd_logging,
             this.enableToolStripMenuItem,
-            this.enableRTDDLLLogginToolStripMenuItem});
+            this.enableRTDDLLLoggingToolStripMenuItem});
             this.captureToolStripMenuItem.Name = "captureToolStripMenuItem";
             this.captureToolStripMenuItem.Size = new System.Drawing.Size(56, 20);
             this.captureToolStripMenuItem.Text = "Logging";
             //
-            // logToFileToolStripMenuItem1
+            // logToFileToolStripMenuItem
             //
-            this.logToFileToolStripMenuItem1.Checked = true;
-            this.logToFileToolStripMenuItem1.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.logToFileToolStripMenuItem1.Name = "logToFileToolStripMenuItem1";
-            this.logToFileToolStripMenuItem1.Size = new System.Drawing.Size(248, 22);
-            this.logToFileToolStripMenuItem1.Text = "Log to file";
-            this.logToFileToolStripMenuItem1.Click += new System.EventHandler(this.logToFileToolStripMenuItem1_Click);
+            this.logToFileToolStripMenuItem.Checked = true;
+            this.logToFileToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.logToFileToolStripMenuItem.Name = "logToFileToolStripMenuItem";
+            this.logToFileToolStripMenuItem.Size = new System.Drawing.Size(248, 22);
+            this.logToFileToolStripMenuItem.Text = "Log to file";
+            this.logToFileToolStripMenuItem.Click += new System.EventHandler(this.logToFileToolStripMenuItem_Click);
             //
             // toolStripSeparator_rtd_logging
             //
@@ -318,12 +318,12 @@ namespace RtdView
             this.enableToolStripMenuItem.Text = "View DebugOutputString() logging";
             this.enableToolStripMenuItem.Click += new System.EventHandler(this.enableToolStripMenuItem_Click);
             //
-            // enableRTDDLLLogginToolStripMenuItem
+            // enableRTDDLLLoggingToolStripMenuItem
             //
-            this.enableRTDDLLLogginToolStripMenuItem.Name = "enableRTDDLLLogginToolStripMenuItem";
-            this.enableRTDDLLLogginToolStripMenuItem.Size = new System.Drawing.Size(248, 22);
-            this.enableRTDDLLLogginToolStripMenuItem.Text = "Turn on/off nirtd.dll logging";
-            this.enableRTDDLLLogginToolStripMenuItem.Click += new System.EventHandler(this.enableRTDDLLLogginToolStripMenuItem_Click);
+            this.enableRTDDLLLoggingToolStripMenuItem.Name = "enableRTDDLLLoggingToolStripMenuItem";
+            this.enableRTDDLLLoggingToolStripMenuItem.Size = new System.Drawing.Size(248, 22);
+            this.enableRTDDLLLoggingToolStripMenuItem.Text = "Turn on/off nirtd.dll logging";
+            this.enableRTDDLLLoggingToolStripMenuItem.Click += new System.EventHandler(this.enableRTDDLLLoggingToolStripMenuItem_Click);
             //
             // optionsToolStripMenuItem
             //
@@ -331,14 +331,14 @@ namespace RtdView
             this.toolStripMenuItem_Configuration,
             this.toolStripSeparator3,
             this.verifyConnectionToolStripMenuItem,
-            this.cToolStripMenuItem,
+            this.verifyRegistryToolStripMenuItem,
             this.dLLVersionsToolStripMenuItem,
             this.shutdownNbnmsrvcToolStripMenuItem,
             this.toolStripSeparator_rtd_options1,
             this.startRTDToolStripMenuItem,
             this.singleStep,
             this.toolStripSeparator1,
-            this.findToolStripMenuItem,
+            this.timeDisplayToolStripMenuItem,
             this.onStartupDisplayToolStripMenuItem,
             this.toolStripSeparator_rtd_options2,
             this.toolStripMenuItem_hide_toolbar,
@@ -366,15 +366,15 @@ namespace RtdView
             this.verifyConnectionToolStripMenuItem.Name = "verifyConnectionToolStripMenuItem";
             this.verifyConnectionToolStripMenuItem.Size = new System.Drawing.Size(206, 22);
             this.verifyConnectionToolStripMenuItem.Text = "Test Network Connection";
-            this.verifyConnectionToolStripMenuItem.Click += new System.EventHandler(this.verifyOnnectionToolStripMenuItem_Click);
+            this.verifyConnectionToolStripMenuItem.Click += new System.EventHandler(this.verifyConnectionToolStripMenuItem_Click);
             //
-            // cToolStripMenuItem
+            // verifyRegistryToolStripMenuItem
             //
-            this.cToolStripMenuItem.Image = global::RtdView.Properties.Resources.verReg;
-            this.cToolStripMenuItem.Name = "cToolStripMenuItem";
-            this.cToolStripMenuItem.Size = new System.Drawing.Size(206, 22);
-            this.cToolStripMenuItem.Text = "Verify Registry Settings";
-            this.cToolStripMenuItem.Click += new System.EventHandler(this.cToolStripMenuItem_Click);
+            this.verifyRegistryToolStripMenuItem.Image = global::RtdView.Properties.Resources.verReg;
+            this.verifyRegistryToolStripMenuItem.Name = "verifyRegistryToolStripMenuItem";
+            this.verifyRegistryToolStripMenuItem.Size = new System.Drawing.Size(206, 22);
+            this.verifyRegistryToolStripMenuItem.Text = "Verify Registry Settings";
+            this.verifyRegistryToolStripMenuItem.Click += new System.EventHandler(this.verifyRegistryToolStripMenuItem_Click);
             //
             // dLLVersionsToolStripMenuItem
             //
@@ -492,15 +492,15 @@ namespace RtdView
             this.toolStripSeparator1.Name = "toolStripSeparator1";
             this.toolStripSeparator1.Size = new System.Drawing.Size(203, 6);
             //
-            // findToolStripMenuItem
+            // timeDisplayToolStripMenuItem
             //
-            this.findToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.timeDisplayToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.dateTimeToolStripMenuItem,
             this.timeToolStripMenuItem,
             this.sequenceToolStripMenuItem});
-            this.findToolStripMenuItem.Name = "findToolStripMenuItem";
-            this.findToolStripMenuItem.Size = new System.Drawing.Size(206, 22);
-            this.findToolStripMenuItem.Text = "Time Display";
+            this.timeDisplayToolStripMenuItem.Name = "timeDisplayToolStripMenuItem";
+            this.timeDisplayToolStripMenuItem.Size = new System.Drawing.Size(206, 22);
+            this.timeDisplayToolStripMenuItem.Text = "Time Display";
             //
             // dateTimeToolStripMenuItem
             //
@@ -566,7 +566,7 @@ namespace RtdView
             this.toolStripMenuItem_hide_toolbar.Name = "toolStripMenuItem_hide_toolbar";
             this.toolStripMenuItem_hide_toolbar.Size = new System.Drawing.Size(206, 22);
             this.toolStripMenuItem_hide_toolbar.Text = "Hide Toolbar";
-            this.toolStripMenuItem_hide_toolbar.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.toolStripMenuItem_hide_toolbar.Click += new System.EventHandler(this.toolStripMenuItem_hide_toolbar_Click);
             //
             // alwaysOnTopToolStripMenuItem
             //
@@ -652,7 +652,7 @@ namespace RtdView
             this.toolStripButton_DspDllLog,
             this.toolStripButton_rtdLogging,
             this.toolStripSeparator_rtd_toolbar2,
-            this.toolStripButton_ccmmServer,
+            this.toolStripButton_ccmsServer,
             this.toolStripButton_verifyServer,
             this.toolStripButton_verifyRegistry,
             this.toolStripButton_dllVersion,
@@ -673,7 +673,7 @@ namespace RtdView
             this.toolStripButton_minTray.Size = new System.Drawing.Size(37, 24);
             this.toolStripButton_minTray.Text = "  ";
             this.toolStripButton_minTray.ToolTipText = "Minimize to Tray";
-            this.toolStripButton_minTray.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.toolStripButton_minTray.Click += new System.EventHandler(this.toolStripButton_minTray_Click);
             //
             // toolStripButton_clear
             //
@@ -737,15 +737,15 @@ namespace RtdView
             this.toolStripSeparator_rtd_toolbar2.Name = "toolStripSeparator_rtd_toolbar2";
             this.toolStripSeparator_rtd_toolbar2.Size = new System.Drawing.Size(6, 27);
             //
-            // toolStripButton_ccmmServer
+            // toolStripButton_ccmsServer
             //
-            this.toolStripButton_ccmmServer.Image = global::RtdView.Properties.Resources.ip;
-            this.toolStripButton_ccmmServer.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripButton_ccmmServer.Name = "toolStripButton_ccmmServer";
-            this.toolStripButton_ccmmServer.Size = new System.Drawing.Size(37, 24);
-            this.toolStripButton_ccmmServer.Text = "  ";
-            this.toolStripButton_ccmmServer.ToolTipText = "CCMS Server";
-            this.toolStripButton_ccmmServer.Click += new System.EventHandler(this.toolStripButton_ccmmServer_Click);
+            this.toolStripButton_ccmsServer.Image = global::RtdView.Properties.Resources.ip;
+            this.toolStripButton_ccmsServer.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripButton_ccmsServer.Name = "toolStripButton_ccmsServer";
+            this.toolStripButton_ccmsServer.Size = new System.Drawing.Size(37, 24);
+            this.toolStripButton_ccmsServer.Text = "  ";
+            this.toolStripButton_ccmsServer.ToolTipText = "CCMS Server";
+            this.toolStripButton_ccmsServer.Click += new System.EventHandler(this.toolStripButton_ccmsServer_Click);
             //
             // toolStripButton_verifyServer
             //
@@ -1126,14 +1126,14 @@ namespace RtdView
         private System.Windows.Forms.ToolStripMenuItem optionsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem logToFileToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem findToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem minimizeToTrayToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem timeDisplayToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem clearDisplayToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem logToFileToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem logToFileToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem enableToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem enableRTDDLLLogginToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem enableRTDDLLLoggingToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem cToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem verifyRegistryToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem dLLVersionsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem shutdownNbnmsrvcToolStripMenuItem;
         private System.Windows.Forms.ListView listViewOut;
@@ -1153,7 +1153,7 @@ namespace RtdView
         private System.Windows.Forms.ToolStripButton toolStripButton_DspDllLog;
         private System.Windows.Forms.ToolStripButton toolStripButton_rtdLogging;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator_rtd_toolbar2;
-        private System.Windows.Forms.ToolStripButton toolStripButton_ccmmServer;
+        private System.Windows.Forms.ToolStripButton toolStripButton_ccmsServer;
         private System.Windows.Forms.ToolStripButton toolStripButton_verifyServer;
         private System.Windows.Forms.ToolStripButton toolStripButton_verifyRegistry;
         private System.Windows.Forms.ToolStripButton toolStripButton_dllVersion;

@@ -21,7 +21,7 @@ namespace RtdView
         /// StatTransaction objects waiting for dispatcherTimer_HouseKeep to apply them to
         /// statListView.
         /// </summary>
-        public static Queue<Object> statisitcQueue = new Queue<Object>();
+        public static Queue<Object> statisticQueue = new Queue<Object>();
 
         enum timeSeq {timeAndDate, time, sequence};
 
@@ -73,7 +73,7 @@ namespace RtdView
             // start logging
             niloglib.glGenericLogger(ref logHandle, "./", "CCMS_RTD_VIEW", 2, 10, true, 3);
             // Logging starts on, matching "Log to file" being checked in the designer, so the
-            // toggle in logToFileToolStripMenuItem1_Click stays in step with the logger.
+            // toggle in logToFileToolStripMenuItem_Click stays in step with the logger.
             niloglib.glStartLogging(ref logHandle);
 
             // house keeping for log
@@ -95,7 +95,7 @@ namespace RtdView
             display = new Display(message);
 
             // initialize RTD
-            programRtd.init(display, statisitcQueue);
+            programRtd.init(display, statisticQueue);
 
             // DLL debug display
             DebugMonitor.OnOutputDebugString += new OnOutputDebugStringHandler(DebugMonitor_OnOutputDebugString);
@@ -130,7 +130,7 @@ namespace RtdView
             // set flags
             if(debugFlg==1 && dbgFlg==1)
             {
-              enableRTDDLLLogginToolStripMenuItem.Checked=true;
+              enableRTDDLLLoggingToolStripMenuItem.Checked=true;
               toolStripButton_rtdLogging.Image = RtdView.Properties.Resources.rtdDebugOn;
             }
             else
@@ -473,7 +473,7 @@ namespace RtdView
                           // hide all listView especially skillset
                           calcDisplay();
 
-                          statisitcQueue.Clear();
+                          statisticQueue.Clear();
                           statListView.Items.Clear();
                         }
                     }
@@ -602,11 +602,11 @@ namespace RtdView
              }
 
             // process all the statistics
-            while(statisitcQueue.Count != 0)
+            while(statisticQueue.Count != 0)
             {
               StatTransaction st;
-              lock (statisitcQueue)
-                  st = (StatTransaction ) statisitcQueue.Dequeue();
+              lock (statisticQueue)
+                  st = (StatTransaction ) statisticQueue.Dequeue();
               switch(st.getAction())
               {
                 case StatTransaction.trans.add: // assume unique
@@ -712,7 +712,7 @@ namespace RtdView
             display.displayInfo(2, "OutDebugStr[" + pid + "]: " + text);
         }
 
-        private void enableRTDDLLLogginToolStripMenuItem_Click(object sender, EventArgs e)
+        private void enableRTDDLLLoggingToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // check that registry is valid
             int debugFlg = 0;
@@ -734,7 +734,7 @@ namespace RtdView
 
             // Checked flips only after both writes succeed. A refused write, for example without
             // rights to HKEY_LOCAL_MACHINE, leaves the menu and icon as they were.
-            if (enableRTDDLLLogginToolStripMenuItem.Checked)
+            if (enableRTDDLLLoggingToolStripMenuItem.Checked)
             {
                // turn off logging
                try
@@ -746,7 +746,7 @@ namespace RtdView
                  Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Nortel\RTapi", "TraceOn", 0, RegistryValueKind.DWord);
                  display.displayInfoLine(2,"Turning off client logging");
                  toolStripButton_rtdLogging.Image = RtdView.Properties.Resources.rtdDebugOff;
-                 enableRTDDLLLogginToolStripMenuItem.Checked = !enableRTDDLLLogginToolStripMenuItem.Checked;
+                 enableRTDDLLLoggingToolStripMenuItem.Checked = !enableRTDDLLLoggingToolStripMenuItem.Checked;
                }
                catch (Exception except)
                {
@@ -763,7 +763,7 @@ namespace RtdView
                  Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Nortel\RTapi", "TraceOn", 1, RegistryValueKind.DWord);
                  display.displayInfoLine(2,"Turning on client logging");
                  toolStripButton_rtdLogging.Image = RtdView.Properties.Resources.rtdDebugOn;
-                 enableRTDDLLLogginToolStripMenuItem.Checked = !enableRTDDLLLogginToolStripMenuItem.Checked;
+                 enableRTDDLLLoggingToolStripMenuItem.Checked = !enableRTDDLLLoggingToolStripMenuItem.Checked;
                }
                catch (Exception except)
                {
@@ -776,9 +776,9 @@ namespace RtdView
         /// Checked mirrors whichever of glStartLogging or glStopLogging was called last, and it is
         /// flipped after the call.
         /// </summary>
-        private void logToFileToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void logToFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (logToFileToolStripMenuItem1.Checked)
+            if (logToFileToolStripMenuItem.Checked)
             {
                 // turn off logging
                 display.displayInfoLine(2,"Disabling log to file");
@@ -793,7 +793,7 @@ namespace RtdView
                 display.displayInfoLine(2,"Enabling log to file");
                 toolStripButton_logToFile.Image = RtdView.Properties.Resources.logFileOn;
             }
-            logToFileToolStripMenuItem1.Checked = !logToFileToolStripMenuItem1.Checked;
+            logToFileToolStripMenuItem.Checked = !logToFileToolStripMenuItem.Checked;
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
@@ -849,7 +849,7 @@ namespace RtdView
             currentSequence = 0;
         }
 
-        private void verifyOnnectionToolStripMenuItem_Click(object sender, EventArgs e)
+        private void verifyConnectionToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The menu text doubles as the state: it reads "Test Network Connection" whenever no
             // multi-send test is running.
@@ -858,11 +858,11 @@ namespace RtdView
                 // Each send can block up to the timeout, so pinging runs on its own thread. The flag
                 // is raised before the thread starts, so a Stop pressed meanwhile is not undone.
                 continuousPing = true;
-                Thread startCallback = new Thread(ContinuosPing);
+                Thread startCallback = new Thread(ContinuousPing);
                 startCallback.Start();
                   // A single send ends quickly and keeps the start label. Continuous or multi-send
                   // tests switch to the stop label, and the housekeeping tick switches it back
-                  // once ContinuosPing sets updatePingDone.
+                  // once ContinuousPing sets updatePingDone.
                   if(configuration.continuous || configuration.numberOfSends>1)
                   {
                     toolStripButton_verifyServer.Image = RtdView.Properties.Resources.verConStop;
@@ -888,7 +888,7 @@ namespace RtdView
         /// DefaultCardNme, ErrorCode and mode equal to 0; NSPath present with any value. The
         /// defaults "Error" and 666 never pass, so a missing value is reported as misconfigured.
         /// </summary>
-        private void cToolStripMenuItem_Click(object sender, EventArgs e)
+        private void verifyRegistryToolStripMenuItem_Click(object sender, EventArgs e)
         {
             string errorMessage = (string)(Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Nortel\Setup\NINameserver", "ErrorMessage", "Error") ?? "Error");
             if(errorMessage.CompareTo("OKAY !!") != 0)
@@ -1090,7 +1090,7 @@ namespace RtdView
             this.Text = "RTD View \\\\" + xmlConfig.getItem("ip");
         }
 
-        private void logToFileToolStripMenuItem_Click(object sender, EventArgs e)
+        private void minimizeToTrayToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The tray icon is shown before the form is hidden, so double-clicking it can always
             // bring the form back.
@@ -1134,7 +1134,7 @@ namespace RtdView
             sequenceToolStripMenuItem.Checked = true;
         }
 
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void toolStripMenuItem_hide_toolbar_Click(object sender, EventArgs e)
         {
             // The item is checked while the toolbar is hidden. calcDisplay runs after the flip
             // because it reads that state.
@@ -1163,7 +1163,7 @@ namespace RtdView
             }
         }
 
-        private void toolStripButton_ccmmServer_Click(object sender, EventArgs e)
+        private void toolStripButton_ccmsServer_Click(object sender, EventArgs e)
         {
             // Each toolbar button forwards to its menu handler, so button and menu share one
             // state, kept in the menu item's Checked or Text.
@@ -1172,12 +1172,12 @@ namespace RtdView
 
         private void toolStripButton_verifyServer_Click(object sender, EventArgs e)
         {
-            verifyOnnectionToolStripMenuItem_Click(sender, e);
+            verifyConnectionToolStripMenuItem_Click(sender, e);
         }
 
         private void toolStripButton_verifyRegistry_Click(object sender, EventArgs e)
         {
-            cToolStripMenuItem_Click(sender, e);
+            verifyRegistryToolStripMenuItem_Click(sender, e);
         }
 
         private void toolStripButton_dllVersion_Click(object sender, EventArgs e)
@@ -1195,14 +1195,14 @@ namespace RtdView
             startRTDToolStripMenuItem_Click(sender, e);
         }
 
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void toolStripButton_minTray_Click(object sender, EventArgs e)
         {
-            logToFileToolStripMenuItem_Click(sender, e);
+            minimizeToTrayToolStripMenuItem_Click(sender, e);
         }
 
         private void toolStripButton_logToFile_Click(object sender, EventArgs e)
         {
-            logToFileToolStripMenuItem1_Click(sender, e);
+            logToFileToolStripMenuItem_Click(sender, e);
         }
 
         private void toolStripButton_DspDllLog_Click(object sender, EventArgs e)
@@ -1212,7 +1212,7 @@ namespace RtdView
 
         private void toolStripButton_rtdLogging_Click(object sender, EventArgs e)
         {
-            enableRTDDLLLogginToolStripMenuItem_Click(sender, e);
+            enableRTDDLLLoggingToolStripMenuItem_Click(sender, e);
         }
 
         private void toolStripButton_clear_Click(object sender, EventArgs e)
@@ -1384,7 +1384,7 @@ namespace RtdView
         {
             // Starts a test without switching the menu to the stop label.
             continuousPing = true;
-            Thread startCallback = new Thread(ContinuosPing);
+            Thread startCallback = new Thread(ContinuousPing);
             startCallback.Start();
         }
 
@@ -1395,7 +1395,7 @@ namespace RtdView
         /// from the shared configuration dialog, sends the pings, and reports each result through
         /// display and, when capture is on, a CSV file.
         /// </summary>
-        public void ContinuosPing()
+        public void ContinuousPing()
         {
             // get IP address to ping
             XmlReadWrite xmlConfig = new XmlReadWrite("rtdConfig.xml");
@@ -1408,7 +1408,7 @@ namespace RtdView
 
             Ping packetSnd = new System.Net.NetworkInformation.Ping();
             PingOptions packetOptions = new PingOptions();
-            packetOptions.DontFragment = configuration.donnotFragment;
+            packetOptions.DontFragment = configuration.dontFragment;
             packetOptions.Ttl = (int)configuration.ttl;
             string data = configuration.packetData;
             // The payload is the ASCII bytes of packetData, so its length sets the buffer size
@@ -1653,7 +1653,7 @@ namespace RtdView
         private void toolStripMenuItem_Configuration_Click(object sender, EventArgs e)
         {
             // The same configuration instance is reused, so the settings made here are what
-            // ContinuosPing reads. The title is refreshed because the address may have changed.
+            // ContinuousPing reads. The title is refreshed because the address may have changed.
             configuration.ShowDialog(this);
 
             // update title bar

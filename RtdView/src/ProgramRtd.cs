@@ -61,7 +61,7 @@ namespace RtdView
         private static RTD_STAT rtdStat = RTD_STAT.skillset;
 
         // the queue of stats shared with the form
-        private static Queue<object> statisitcQueue = null;
+        private static Queue<object> statisticQueue = null;
 
         // record api so display can check successful api state
         private RTD_API singleStepState;
@@ -153,7 +153,7 @@ namespace RtdView
         public void init(Display dp, Queue<object> sq)
         {
             display = dp;                       // save the Form display class
-            statisitcQueue = sq;                // share the queue of stats
+            statisticQueue = sq;                // share the queue of stats
         }
         // single step routine to assist debugging network setup
         public void singleStepApi(object step)
@@ -1634,8 +1634,8 @@ namespace RtdView
                         }
 
                         StatTransaction transaction = new StatTransaction(name, action, fields);
-                        lock (statisitcQueue)
-                            statisitcQueue.Enqueue(transaction);
+                        lock (statisticQueue)
+                            statisticQueue.Enqueue(transaction);
                     }
 
                     try
@@ -1771,8 +1771,8 @@ namespace RtdView
                         }
                         // A delete carries no fields, only the display name.
                         StatTransaction transaction = new StatTransaction(name, StatTransaction.trans.delete, null);
-                        lock (statisitcQueue)
-                            statisitcQueue.Enqueue(transaction);
+                        lock (statisticQueue)
+                            statisticQueue.Enqueue(transaction);
                     }
 
                     // In the string case the parsed id is written back into value, so this cast
@@ -2008,8 +2008,8 @@ namespace RtdView
                         }
 
                         StatTransaction transaction = new StatTransaction(name, StatTransaction.trans.update, fields);
-                        lock (statisitcQueue)
-                            statisitcQueue.Enqueue(transaction);
+                        lock (statisticQueue)
+                            statisticQueue.Enqueue(transaction);
                     }
 
                     // The old entry is removed before the add because Hashtable.Add throws on a

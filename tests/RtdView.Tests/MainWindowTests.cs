@@ -60,7 +60,7 @@ namespace RtdView.Tests
                     ((TextBox)Field(form, "textBox_wakeup")).Text = "";
                     ((TextBox)Field(form, "textBox_ttl")).Text = "64";
                     ((ComboBox)Field(form, "comboBox1_collectionWindow")).SelectedIndex = 0;
-                    Click(form, "button8_Click");
+                    Click(form, "button_configApply_Click");
 
                     Assert.Equal("127.0.0.1", config.getItem("ip"));
                     Assert.NotEqual("changed", config.getItem("passwd"));
@@ -79,7 +79,7 @@ namespace RtdView.Tests
         private static long Ping(MainRtdView view, Queue<string> report)
         {
             System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
-            Click(view, "verifyOnnectionToolStripMenuItem_Click");
+            Click(view, "verifyConnectionToolStripMenuItem_Click");
             for (int i = 0; i < 200 && !Lines(report).Contains("Ending Packet sends"); i++)
                 System.Threading.Thread.Sleep(50);
             Assert.Contains("Ending Packet sends", Lines(report));
@@ -150,13 +150,13 @@ namespace RtdView.Tests
                     Registry.SetValue(key, "NSAddr", "");
                     Registry.SetValue(key, "NSPath", "/opt/ns");
                     Registry.SetValue(key, "SiteName", "");
-                    Click(view, "cToolStripMenuItem_Click");
+                    Click(view, "verifyRegistryToolStripMenuItem_Click");
                     Assert.Contains("RTD Registry configuration is not configured correctly for value DefaultCardNme", Lines(report));
                     Assert.DoesNotContain("RTD Registry configuration is not configured correctly for value mode", Lines(report));
 
                     Registry.SetValue(key, "DefaultCardNme", 0, RegistryValueKind.DWord);
                     Registry.SetValue(key, "mode", 0, RegistryValueKind.DWord);
-                    Click(view, "cToolStripMenuItem_Click");
+                    Click(view, "verifyRegistryToolStripMenuItem_Click");
                     Assert.Contains("RTD Registry is configured correctly", Lines(report));
                 }
                 finally
