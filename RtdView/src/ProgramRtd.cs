@@ -14,27 +14,27 @@ namespace RtdView
         {
 
         // column identifiers used with the NI RTD API
-        private const uint APP_NAME = 130;
-        private const uint SKILLSET_NAME = 150;
-        private const uint DN_NAME = 170;
-        private const uint NODAL_ID = 190;
-        private const uint IVR_NAME = 210;
-        private const uint ROUTE_NO = 230;
-        private const uint ROUTE_ATB_STATE = 232;
+        private const uint APP_NAME = NIrtdConst.NIrtd_APPL_APPL_ID;
+        private const uint SKILLSET_NAME = NIrtdConst.NIrtd_SKLST_SKILLSET_ID;
+        private const uint DN_NAME = NIrtdConst.NIrtd_AGENT_AGENT_ID;
+        private const uint NODAL_ID = NIrtdConst.NIrtd_NODAL_DUMMY_KEY;
+        private const uint IVR_NAME = NIrtdConst.NIrtd_IVR_QUEUE_ID;
+        private const uint ROUTE_NO = NIrtdConst.NIrtd_ROUTE_ROUTE_NO;
+        private const uint ROUTE_ATB_TIME = NIrtdConst.NIrtd_ROUTE_ATB_TIME;
 
         // query identifiers used with the NI RTD API
-        private const uint VARS_APPLICATION = 100;
-        private const uint VARS_SKILLSET = 101;
-        private const uint VARS_AGENT = 102;
-        private const uint VARS_NODAL = 103;
-        private const uint VARS_IVR = 104;
-        private const uint VARS_ROUTE = 105;
-        private const uint MOVING_WINDOW_APPLICATION = 106;
-        private const uint MOVING_WINDOW_SKILLSET = 107;
-        private const uint MOVING_WINDOW_AGENT = 108;
-        private const uint MOVING_WINDOW_NODAL = 109;
-        private const uint MOVING_WINDOW_IVR = 110;
-        private const uint MOVING_WINDOW_ROUTE = 111;
+        private const uint VARS_APPLICATION = NIrtdConst.NIrtd_INTRVL_APPL;
+        private const uint VARS_SKILLSET = NIrtdConst.NIrtd_INTRVL_SKLST;
+        private const uint VARS_AGENT = NIrtdConst.NIrtd_INTRVL_AGENT;
+        private const uint VARS_NODAL = NIrtdConst.NIrtd_INTRVL_NODAL;
+        private const uint VARS_IVR = NIrtdConst.NIrtd_INTRVL_IVR;
+        private const uint VARS_ROUTE = NIrtdConst.NIrtd_INTRVL_ROUTE;
+        private const uint MOVING_WINDOW_APPLICATION = NIrtdConst.NIrtd_MWIND_APPL;
+        private const uint MOVING_WINDOW_SKILLSET = NIrtdConst.NIrtd_MWIND_SKLST;
+        private const uint MOVING_WINDOW_AGENT = NIrtdConst.NIrtd_MWIND_AGENT;
+        private const uint MOVING_WINDOW_NODAL = NIrtdConst.NIrtd_MWIND_NODAL;
+        private const uint MOVING_WINDOW_IVR = NIrtdConst.NIrtd_MWIND_IVR;
+        private const uint MOVING_WINDOW_ROUTE = NIrtdConst.NIrtd_MWIND_ROUTE;
 
         /// <summary>
         /// A single API object is shared by both start modes and by the callbacks, so only one
@@ -475,10 +475,10 @@ namespace RtdView
                             else if (rtdStat == RTD_STAT.route)
                             {
                                 // Routes need no dialog and always use the route number and the
-                                // all-trunk-busy state as their two columns.
+                                // all-trunk-busy time as their two columns.
                                 rtda.NIrtd_selectColumn(ROUTE_NO);
                                 display.displayInfoLine(2, "Column configured for route number");
-                                rtda.NIrtd_selectColumn(ROUTE_ATB_STATE);
+                                rtda.NIrtd_selectColumn(ROUTE_ATB_TIME);
                                 display.displayInfoLine(2, "Column configured for rotue all-trunk-busy");
                             }
                             else
@@ -1255,47 +1255,112 @@ namespace RtdView
         internal static uint[] skillsetColumn =
         {
             SKILLSET_NAME,
-            153, 154, 157, 156, 151, 155, 152, 158, 159,
-            160, 161, 162, 163, 164, 165, 166, 168, 169,
-            250, 252, 253, 254, 255, 256, 257, 258,
-            167, 259
+            NIrtdConst.NIrtd_SKLST_AGENT_AVAIL,
+            NIrtdConst.NIrtd_SKLST_AGENT_IN_SERVICE,
+            NIrtdConst.NIrtd_SKLST_AGENT_ON_ICCM_CALL,
+            NIrtdConst.NIrtd_SKLST_AGENT_NOT_READY,
+            NIrtdConst.NIrtd_SKLST_CALL_WAIT,
+            NIrtdConst.NIrtd_SKLST_LONGEST_WAIT_TIMES_SINCE_LAST_CALL,
+            NIrtdConst.NIrtd_SKLST_MAX_WAIT_TIME,
+            NIrtdConst.NIrtd_SKLST_TOT_WAIT_TIME,
+            NIrtdConst.NIrtd_SKLST_EXPECT_WAIT_TIME,
+            NIrtdConst.NIrtd_SKLST_CALL_ANS_AFT_THRESHOLD,
+            NIrtdConst.NIrtd_SKLST_LONGEST_WAIT_TIMES_SINCE_LOGIN,
+            NIrtdConst.NIrtd_SKLST_AGENT_ON_DN_CALL,
+            NIrtdConst.NIrtd_SKLST_SKILLSET_STATE,
+            NIrtdConst.NIrtd_SKLST_AGENT_UNAVAILABLE,
+            NIrtdConst.NIrtd_SKLST_NETWRK_CALL_WAIT,
+            NIrtdConst.NIrtd_SKLST_NETWRK_CALL_ANS,
+            NIrtdConst.NIrtd_SKLST_TOT_ANS_DELAY,
+            NIrtdConst.NIrtd_SKLST_TOT_CALL_ANS,
+            NIrtdConst.NIrtd_SKLST_AGENT_ON_NETWRK_ICCM_CALL,
+            NIrtdConst.NIrtd_SKLST_AGENT_ON_OTHER_ICCM_CALL,
+            NIrtdConst.NIrtd_SKLST_AGENT_ON_ACD_CALL,
+            NIrtdConst.NIrtd_SKLST_AGENT_ON_NACD_CALL,
+            NIrtdConst.NIrtd_SKLST_CALL_OFFERED,
+            NIrtdConst.NIrtd_SKLST_CALL_ABANDON,
+            NIrtdConst.NIrtd_SKLST_CALL_ABANDONDELAY,
+            NIrtdConst.NIrtd_SKLST_CALL_ABANDONDELAY_AFTERTHRESHOLD,
+            NIrtdConst.NIrtd_SKLST_QUEUED_CALL_ANS,
+            NIrtdConst.NIrtd_SKLST_NETWRK_CALL_OFFERED
         };
 
         internal static uint[] agentColumn =
         {
             DN_NAME,
-            172, 173, 174, 175, 176, 178, 181, 182, 183,
-            184, 187, 171, 179, 180, 186
+            NIrtdConst.NIrtd_AGENT_STATE,
+            NIrtdConst.NIrtd_AGENT_TIME_IN_STATE,
+            NIrtdConst.NIrtd_AGENT_ANS_SKILLSET,
+            NIrtdConst.NIrtd_AGENT_DN_IN_TIME_IN_STATE,
+            NIrtdConst.NIrtd_AGENT_DN_OUT_TIME_IN_STATE,
+            NIrtdConst.NIrtd_AGENT_POSITION_ID,
+            NIrtdConst.NIrtd_AGENT_SKLST_CALL_ANS,
+            NIrtdConst.NIrtd_AGENT_DN_IN_CALL_ANS,
+            NIrtdConst.NIrtd_AGENT_DN_OUT_CALL,
+            NIrtdConst.NIrtd_AGENT_ANS_APP,
+            NIrtdConst.NIrtd_AGENT_TIME_IN_NRRC,
+            NIrtdConst.NIrtd_AGENT_SUPERVISOR_ID,
+            NIrtdConst.NIrtd_AGENT_NOT_READY_REASON,
+            NIrtdConst.NIrtd_AGENT_DN_OUT_CALL_NUM,
+            NIrtdConst.NIrtd_AGENT_ANS_DNIS
         };
 
         internal static uint[] applicationColumn =
         {
             APP_NAME,
-            134, 131, 132, 133, 135, 136, 137, 138, 139,
-            140, 141, 142, 251, 143, 144, 145, 146, 147, 148
+            NIrtdConst.NIrtd_APPL_CALLS_ANS,
+            NIrtdConst.NIrtd_APPL_CALLS_ABAN,
+            NIrtdConst.NIrtd_APPL_CALLS_ABAN_AFT_THRESHOLD,
+            NIrtdConst.NIrtd_APPL_CALLS_ABAN_DELAY,
+            NIrtdConst.NIrtd_APPL_CALLS_ANS_AFT_THRESHOLD,
+            NIrtdConst.NIrtd_APPL_CALLS_ANS_DELAY,
+            NIrtdConst.NIrtd_APPL_CALLS_WAITING,
+            NIrtdConst.NIrtd_APPL_MAX_WAITING_TIME,
+            NIrtdConst.NIrtd_APPL_WAITING_TIME,
+            NIrtdConst.NIrtd_APPL_CALLS_ANS_DELAY_AT_SKILLSET,
+            NIrtdConst.NIrtd_APPL_CALLS_GIVEN_TERMINATE,
+            NIrtdConst.NIrtd_APPL_CALLS_OFFER,
+            NIrtdConst.NIrtd_APPL_DELAY_BEF_INTERFLOW,
+            NIrtdConst.NIrtd_APPL_NETWRK_OUT_CALLS,
+            NIrtdConst.NIrtd_APPL_NETWRK_OUT_ABAN,
+            NIrtdConst.NIrtd_APPL_NETWRK_OUT_ABAN_DELAY,
+            NIrtdConst.NIrtd_APPL_NETWRK_OUT_ANS,
+            NIrtdConst.NIrtd_APPL_NETWRK_OUT_ANS_DELAY,
+            NIrtdConst.NIrtd_APPL_NETWRK_OUT_CALLS_WAITING
         };
 
         internal static uint[] nodalColumn =
         {
             NODAL_ID,
-            191, 192, 193, 194, 195, 196
+            NIrtdConst.NIrtd_NODAL_CALL_OFFER,
+            NIrtdConst.NIrtd_NODAL_CALL_ANS,
+            NIrtdConst.NIrtd_NODAL_CALL_WAIT,
+            NIrtdConst.NIrtd_NODAL_NETWRK_CALL_OFFER,
+            NIrtdConst.NIrtd_NODAL_NETWRK_CALL_ANS,
+            NIrtdConst.NIrtd_NODAL_NETWRK_CALL_WAIT
         };
 
         internal static uint[] ivrColumn =
         {
             IVR_NAME,
-            211, 212, 213, 214, 215, 216, 217
+            NIrtdConst.NIrtd_IVR_CALL_WAIT,
+            NIrtdConst.NIrtd_IVR_CALL_ANS,
+            NIrtdConst.NIrtd_IVR_CALL_ANS_DELAY,
+            NIrtdConst.NIrtd_IVR_CALL_ANS_AFT_THRESHOLD,
+            NIrtdConst.NIrtd_IVR_CALL_NOT_TREATED,
+            NIrtdConst.NIrtd_IVR_CALL_NOT_TREATED_DELAY,
+            NIrtdConst.NIrtd_IVR_CALL_NOT_TREATED_AFT_THRESHOLD
         };
 
         /// <summary>
-        /// Routes select the number first and the all-trunk-busy state second. Single-step mode
+        /// Routes select the number first and the all-trunk-busy time second. Single-step mode
         /// selects only these first two.
         /// </summary>
         static uint[] routeColumn =
         {
             ROUTE_NO,
-            ROUTE_ATB_STATE,
-            231
+            ROUTE_ATB_TIME,
+            NIrtdConst.NIrtd_ROUTE_ATB_FLAG
         };
 
         private bool firstRun = true;
@@ -1309,75 +1374,75 @@ namespace RtdView
                 string state = "";
                 switch (ag.ccCallState)
                 {
-                    case 0x100:
+                    case (uint)NIrtdConst.enumRDC_AGT_STATE.eNGCC_ACTIVE:
                         state += "Active ";
                         break;
-                    case 0x80:
+                    case (uint)NIrtdConst.enumRDC_AGT_STATE.eNGCC_ONHOLD:
                         state += "OnHold ";
                         break;
-                    case 0x40:
+                    case (uint)NIrtdConst.enumRDC_AGT_STATE.eNGCC_NOTRDY:
                         state += "NotRdy ";
                         break;
-                    case 0x20:
+                    case (uint)NIrtdConst.enumRDC_AGT_STATE.eNGCC_BRK:
                         state += "Brk ";
                         break;
-                    case 0x10:
+                    case (uint)NIrtdConst.enumRDC_AGT_STATE.eNGCC_IDLE:
                         state += "Idle ";
                         break;
-                    case 0x08:
+                    case (uint)NIrtdConst.enumRDC_AGT_STATE.eNGCC_RESERVE:
                         state += "Reserve ";
                         break;
-                    case 0x04:
+                    case (uint)NIrtdConst.enumRDC_AGT_STATE.eNGCC_CALL_PRESENT:
                         state += "Call_Present ";
                         break;
-                    case 0x02:
+                    case (uint)NIrtdConst.enumRDC_AGT_STATE.eNGCC_CONSULTATION:
                         state += "Consultation ";
                         break;
-                    case 0x01:
+                    case (uint)NIrtdConst.enumRDC_AGT_STATE.eNGCC_EMERGENCY:
                         state += "Emergency ";
                         break;
-                    case 0x200:
+                    case (uint)NIrtdConst.enumRDC_AGT_STATE.eNGCC_BUSY:
                         state += "Busy ";
                         break;
                 }
 
-                if (ag.dnOutCallState == 0x1000)
+                if (ag.dnOutCallState == (uint)NIrtdConst.enumRDC_AGT_STATE.eDN_OUT_ONHOLD)
                 {
                     state += "DnOut_OnHold ";
                 }
-                else if (ag.dnOutCallState == 0x2000)
+                else if (ag.dnOutCallState == (uint)NIrtdConst.enumRDC_AGT_STATE.eDN_OUT_ACTIVE)
                 {
                     state += "DnOut_Active ";
                 }
 
-                if (ag.dnInCallState == 0x10000)
+                if (ag.dnInCallState == (uint)NIrtdConst.enumRDC_AGT_STATE.eDN_IN_ONHOLD)
                 {
                     state += "DnIn_OnHold ";
                 }
-                else if (ag.dnInCallState == 0x20000)
+                else if (ag.dnInCallState == (uint)NIrtdConst.enumRDC_AGT_STATE.eDN_IN_ACTIVE)
                 {
                     state += "DnIn_Active ";
                 }
 
-                if (ag.nacdCallState == 0x100000)
+                if (ag.nacdCallState == (uint)NIrtdConst.enumRDC_AGT_STATE.eNACD_ONHOLD)
                 {
                     state += "Nacd_OnHold ";
                 }
-                else if (ag.nacdCallState == 0x200000)
+                else if (ag.nacdCallState == (uint)NIrtdConst.enumRDC_AGT_STATE.eNACD_ACTIVE)
                 {
                     state += "Nacd_Active ";
                 }
 
-                if (ag.acdCallState == 0x1000000)
+                if (ag.acdCallState == (uint)NIrtdConst.enumRDC_AGT_STATE.eACD_ONHOLD)
                 {
                     state += "Acd_OnHold ";
                 }
-                else if (ag.acdCallState == 0x2000000)
+                else if (ag.acdCallState == (uint)NIrtdConst.enumRDC_AGT_STATE.eACD_ACTIVE)
                 {
                     state += "Acd_Active ";
                 }
 
-                if (ag.walkawayCallState == 0x10000000)
+                if (ag.walkawayCallState == (uint)NIrtdConst.enumRDC_AGT_STATE.eNGCC_WALKAWAY)
                 {
                     state += "Walkaway ";
                 }
@@ -2089,9 +2154,9 @@ namespace RtdView
         public class Rtdcallback : Nirtd.rtdCallback
         {
             // network status codes reported by the data stream
-            private const uint LAN_DISCONNECTED = 60046;
-            private const uint LAN_RECONNECTED = 60047;
-            private const uint LAN_RECONNECT_FAILED = 60048;
+            private const uint LAN_DISCONNECTED = NIrtdConst.NIrtd_eSTART_RECOVERY;
+            private const uint LAN_RECONNECTED = NIrtdConst.NIrtd_eOK_RECOVERY;
+            private const uint LAN_RECONNECT_FAILED = NIrtdConst.NIrtd_eBAD_RECOVERY;
 
             private TableWorks tableWorks = new TableWorks();
 
