@@ -564,7 +564,7 @@ namespace Nirtdx
             String l_name = Marshal.PtrToStringAnsi(name.last_name);
             rtd_c.NIrtd_freeName(ref name);
 
-            return new NIrtd_clName(f_name, l_name); ;
+            return new NIrtd_clName(f_name, l_name);
         }
 
         /// <summary>

@@ -75,9 +75,9 @@ namespace Nirtdx
         [DllImport("nirtd.dll", CallingConvention = CallingConvention.StdCall)]
         public static extern UInt32 NIrtd_addCondition(ref System.IntPtr conjunction, UInt32 column, UInt32 oper, ref NIrtd_stValue value);
         [DllImport("nirtd.dll", CallingConvention = CallingConvention.StdCall)]
-        public static extern UInt32 NIrtd_addConjunction(ref IntPtr qerry, ref System.IntPtr conjunction);
+        public static extern UInt32 NIrtd_addConjunction(ref IntPtr query, ref System.IntPtr conjunction);
         [DllImport("nirtd.dll", CallingConvention = CallingConvention.StdCall)]
-        public static extern UInt32 NIrtd_allocateConjunction(ref System.IntPtr conjection);
+        public static extern UInt32 NIrtd_allocateConjunction(ref System.IntPtr conjunction);
         [DllImport("nirtd.dll", CallingConvention = CallingConvention.StdCall)]
         public static extern UInt32 NIrtd_allocateName(ref NIrtd_stName name);
         [DllImport("nirtd.dll", CallingConvention = CallingConvention.StdCall)]
@@ -97,7 +97,7 @@ namespace Nirtdx
         [DllImport("nirtd.dll", CallingConvention = CallingConvention.StdCall)]
         public static extern UInt32 NIrtd_cpValue(ref NIrtd_stValue destValue, ref NIrtd_stValue srcValue);
         [DllImport("nirtd.dll", CallingConvention = CallingConvention.StdCall)]
-        public static extern UInt32 NIrtd_freeConjunction(ref System.IntPtr conjection);
+        public static extern UInt32 NIrtd_freeConjunction(ref System.IntPtr conjunction);
         /// Return Type: unsigned int->uint32_t
         ///name: NIrtd_stName*
         [DllImport("nirtd.dll", CallingConvention=CallingConvention.StdCall)]

@@ -63,40 +63,40 @@ namespace RtdView
             // unknown type falls back to index 2, Skillset.
             if (s.CompareTo("Agent") == 0)
             {
-                comboBox1_statusReporting.SelectedIndex = 0;
+                comboBox_statusReporting.SelectedIndex = 0;
             }
             else if (s.CompareTo("Application") == 0)
             {
-                comboBox1_statusReporting.SelectedIndex = 1;
+                comboBox_statusReporting.SelectedIndex = 1;
             }
             else if (s.CompareTo("Skillset") == 0)
             {
-                comboBox1_statusReporting.SelectedIndex = 2;
+                comboBox_statusReporting.SelectedIndex = 2;
             }
             else if (s.CompareTo("Nodal") == 0)
             {
-                comboBox1_statusReporting.SelectedIndex = 3;
+                comboBox_statusReporting.SelectedIndex = 3;
             }
             else if (s.CompareTo("IVR") == 0)
             {
-                comboBox1_statusReporting.SelectedIndex = 4;
+                comboBox_statusReporting.SelectedIndex = 4;
             }
             else if (s.CompareTo("Route") == 0)
             {
-                comboBox1_statusReporting.SelectedIndex = 5;
+                comboBox_statusReporting.SelectedIndex = 5;
             }
             else
-                    comboBox1_statusReporting.SelectedIndex = 2;
+                    comboBox_statusReporting.SelectedIndex = 2;
             s = xml_parse.getItem("range");
             // Only the exact text "Interval" selects index 0. Anything else, including a missing
             // value, shows Moving Window.
             if (s.CompareTo("Interval") == 0)
             {
-                comboBox1_collectionWindow.SelectedIndex = 0;
+                comboBox_collectionWindow.SelectedIndex = 0;
             }
             else
             {
-                comboBox1_collectionWindow.SelectedIndex = 1;
+                comboBox_collectionWindow.SelectedIndex = 1;
             }
 
             // network connection test
@@ -187,7 +187,7 @@ namespace RtdView
             xml_parse.writeItem("wakeupTime", textBox_wakeup.Text);
             // Only indexes 0 to 5 write a value. With no selection the stored type is left as it
             // was.
-            switch (comboBox1_statusReporting.SelectedIndex)
+            switch (comboBox_statusReporting.SelectedIndex)
             {
                 case 0:
                     xml_parse.writeItem("type", "Agent");
@@ -209,7 +209,7 @@ namespace RtdView
                     break;
             }
 
-            switch (comboBox1_collectionWindow.SelectedIndex)
+            switch (comboBox_collectionWindow.SelectedIndex)
             {
                 case 0:
                     xml_parse.writeItem("range", "Interval");
@@ -407,12 +407,12 @@ namespace RtdView
         }
         
         //status reporting
-        private void comboBox1_statusReporting_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboBox_statusReporting_SelectedIndexChanged(object sender, EventArgs e)
         {
             button_configApply.Enabled = true;
         }
         //collection range
-        private void comboBox1_collectionWindow_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboBox_collectionWindow_SelectedIndexChanged(object sender, EventArgs e)
         {
             button_configApply.Enabled = true;
         }
@@ -467,12 +467,12 @@ namespace RtdView
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox IpTextBox;
         private System.Windows.Forms.TabPage tabPage3;
-        private System.Windows.Forms.ComboBox comboBox1_statusReporting;
+        private System.Windows.Forms.ComboBox comboBox_statusReporting;
         private System.Windows.Forms.Label label11;
         private System.Windows.Forms.Label label9;
         private System.Windows.Forms.TextBox TextBox_refreshRate;
         private System.Windows.Forms.Label label10;
-        private System.Windows.Forms.ComboBox comboBox1_collectionWindow;
+        private System.Windows.Forms.ComboBox comboBox_collectionWindow;
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.TextBox textBox_pullTime;
@@ -519,12 +519,12 @@ namespace RtdView
             this.IpTextBox = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.tabPage2 = new System.Windows.Forms.TabPage();
-            this.comboBox1_statusReporting = new System.Windows.Forms.ComboBox();
+            this.comboBox_statusReporting = new System.Windows.Forms.ComboBox();
             this.label11 = new System.Windows.Forms.Label();
             this.label9 = new System.Windows.Forms.Label();
             this.TextBox_refreshRate = new System.Windows.Forms.TextBox();
             this.label10 = new System.Windows.Forms.Label();
-            this.comboBox1_collectionWindow = new System.Windows.Forms.ComboBox();
+            this.comboBox_collectionWindow = new System.Windows.Forms.ComboBox();
             this.label8 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
             this.textBox_pullTime = new System.Windows.Forms.TextBox();
@@ -607,12 +607,12 @@ namespace RtdView
             // 
             // tabPage2
             // 
-            this.tabPage2.Controls.Add(this.comboBox1_statusReporting);
+            this.tabPage2.Controls.Add(this.comboBox_statusReporting);
             this.tabPage2.Controls.Add(this.label11);
             this.tabPage2.Controls.Add(this.label9);
             this.tabPage2.Controls.Add(this.TextBox_refreshRate);
             this.tabPage2.Controls.Add(this.label10);
-            this.tabPage2.Controls.Add(this.comboBox1_collectionWindow);
+            this.tabPage2.Controls.Add(this.comboBox_collectionWindow);
             this.tabPage2.Controls.Add(this.label8);
             this.tabPage2.Controls.Add(this.label4);
             this.tabPage2.Controls.Add(this.textBox_pullTime);
@@ -633,22 +633,22 @@ namespace RtdView
             this.tabPage2.Text = "Statistic";
             this.tabPage2.UseVisualStyleBackColor = true;
             // 
-            // comboBox1_statusReporting
+            // comboBox_statusReporting
             // 
-            this.comboBox1_statusReporting.FormattingEnabled = true;
-            this.comboBox1_statusReporting.Items.AddRange(new object[] {
+            this.comboBox_statusReporting.FormattingEnabled = true;
+            this.comboBox_statusReporting.Items.AddRange(new object[] {
             "Agent",
             "Application",
             "Skillset",
             "Nodal",
             "IVR",
             "Route"});
-            this.comboBox1_statusReporting.Location = new System.Drawing.Point(200, 191);
-            this.comboBox1_statusReporting.MaxDropDownItems = 6;
-            this.comboBox1_statusReporting.Name = "comboBox1_statusReporting";
-            this.comboBox1_statusReporting.Size = new System.Drawing.Size(109, 21);
-            this.comboBox1_statusReporting.TabIndex = 53;
-            this.comboBox1_statusReporting.SelectedIndexChanged += new System.EventHandler(this.comboBox1_statusReporting_SelectedIndexChanged);
+            this.comboBox_statusReporting.Location = new System.Drawing.Point(200, 191);
+            this.comboBox_statusReporting.MaxDropDownItems = 6;
+            this.comboBox_statusReporting.Name = "comboBox_statusReporting";
+            this.comboBox_statusReporting.Size = new System.Drawing.Size(109, 21);
+            this.comboBox_statusReporting.TabIndex = 53;
+            this.comboBox_statusReporting.SelectedIndexChanged += new System.EventHandler(this.comboBox_statusReporting_SelectedIndexChanged);
             // 
             // label11
             // 
@@ -685,18 +685,18 @@ namespace RtdView
             this.label10.TabIndex = 49;
             this.label10.Text = "Refresh Rate";
             // 
-            // comboBox1_collectionWindow
+            // comboBox_collectionWindow
             // 
-            this.comboBox1_collectionWindow.FormattingEnabled = true;
-            this.comboBox1_collectionWindow.Items.AddRange(new object[] {
+            this.comboBox_collectionWindow.FormattingEnabled = true;
+            this.comboBox_collectionWindow.Items.AddRange(new object[] {
             "Interval-to-date",
             "Moving Window"});
-            this.comboBox1_collectionWindow.Location = new System.Drawing.Point(200, 218);
-            this.comboBox1_collectionWindow.MaxDropDownItems = 3;
-            this.comboBox1_collectionWindow.Name = "comboBox1_collectionWindow";
-            this.comboBox1_collectionWindow.Size = new System.Drawing.Size(109, 21);
-            this.comboBox1_collectionWindow.TabIndex = 48;
-            this.comboBox1_collectionWindow.SelectedIndexChanged += new System.EventHandler(this.comboBox1_collectionWindow_SelectedIndexChanged);
+            this.comboBox_collectionWindow.Location = new System.Drawing.Point(200, 218);
+            this.comboBox_collectionWindow.MaxDropDownItems = 3;
+            this.comboBox_collectionWindow.Name = "comboBox_collectionWindow";
+            this.comboBox_collectionWindow.Size = new System.Drawing.Size(109, 21);
+            this.comboBox_collectionWindow.TabIndex = 48;
+            this.comboBox_collectionWindow.SelectedIndexChanged += new System.EventHandler(this.comboBox_collectionWindow_SelectedIndexChanged);
             // 
             // label8
             // 

@@ -116,11 +116,11 @@ namespace RtdView
               display.displayInfoLine(2, "RTD Debug registry is not not configured - check registry location 'HKEY_LOCAL_MACHINE\\SOFTWARE\\Nortel\\RTapi'");
             }
 
-            int dbgFlg=0;
+            int traceFlg=0;
             try
             {
-              dbgFlg = (int)Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Nortel\RTapi", "TraceOn", 0);
-              if(dbgFlg==0) display.displayInfoLine(2, "RTD trace flag is off");
+              traceFlg = (int)Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Nortel\RTapi", "TraceOn", 0);
+              if(traceFlg==0) display.displayInfoLine(2, "RTD trace flag is off");
             }
             catch (Exception except)
             {
@@ -128,7 +128,7 @@ namespace RtdView
             }
 
             // set flags
-            if(debugFlg==1 && dbgFlg==1)
+            if(debugFlg==1 && traceFlg==1)
             {
               enableRTDDLLLoggingToolStripMenuItem.Checked=true;
               toolStripButton_rtdLogging.Image = RtdView.Properties.Resources.rtdDebugOn;
@@ -858,8 +858,8 @@ namespace RtdView
                 // Each send can block up to the timeout, so pinging runs on its own thread. The flag
                 // is raised before the thread starts, so a Stop pressed meanwhile is not undone.
                 continuousPing = true;
-                Thread startCallback = new Thread(ContinuousPing);
-                startCallback.Start();
+                Thread pingThread = new Thread(ContinuousPing);
+                pingThread.Start();
                   // A single send ends quickly and keeps the start label. Continuous or multi-send
                   // tests switch to the stop label, and the housekeeping tick switches it back
                   // once ContinuousPing sets updatePingDone.
@@ -1016,9 +1016,6 @@ namespace RtdView
 		       // missing, GetVersionInfo throws FileNotFoundException and only the error is shown.
 		       System.Diagnostics.FileVersionInfo myFileVersionInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo("nirtd.dll");
              System.Diagnostics.FileVersionInfo nirtdxFileVersionInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo("nirtdx.dll");
-
-		       String temp = "Version information (nirtd): " + myFileVersionInfo.FileVersion + "\nInternal name (nirtd): " + myFileVersionInfo.InternalName;
-             temp += "\nVersion information (nirtdx): " + nirtdxFileVersionInfo.FileVersion;
 
 		       display.displayInfoLine(2, "Version information (nirtd): " + myFileVersionInfo.FileVersion);
 		       display.displayInfoLine(2, "Internal name (nirtd): " + myFileVersionInfo.InternalName);
@@ -1384,8 +1381,8 @@ namespace RtdView
         {
             // Starts a test without switching the menu to the stop label.
             continuousPing = true;
-            Thread startCallback = new Thread(ContinuousPing);
-            startCallback.Start();
+            Thread pingThread = new Thread(ContinuousPing);
+            pingThread.Start();
         }
 
         bool continuousPing;

@@ -922,9 +922,9 @@ namespace RtdView
                 return;
             }
             DateTime dt2 = DateTime.Now;
-            var diffInSeconds = dt2.Subtract(dt1);
+            var loginDelay = dt2.Subtract(dt1);
             // A login of more than 15 seconds in all is refused, and its session is logged out.
-            if (diffInSeconds.TotalSeconds > 15)
+            if (loginDelay.TotalSeconds > 15)
             {
                 display.displayInfoLine(2, "login delay, too long");
                 try
@@ -2166,7 +2166,7 @@ namespace RtdView
                 // stream is alive. It is set before any early return, so LAN status callbacks
                 // count too.
                 callbackCalled = true;
-                display.displayInfoLine(2, "\n\nprocess callback : status = " + status + ", obj=" + (string)myObject);
+                display.displayInfoLine(2, "\n\nprocess callback : status = " + status + ", obj=" + myObject);
 
                 // The LAN status codes carry no table data, so each one is reported and the
                 // callback returns before the tables are read.
@@ -2186,9 +2186,7 @@ namespace RtdView
                     return;
                 }
 
-                // The cast to object forces a reference comparison with null, so any overloaded ==
-                // on the table group type is bypassed.
-                if ((object)tableGroup == null)
+                if (tableGroup == null)
                 {
                     display.displayInfoLine(2, "Table Group is empty");
                     return;

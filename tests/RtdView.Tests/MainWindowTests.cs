@@ -52,14 +52,14 @@ namespace RtdView.Tests
                 {
                     Assert.Equal("secret", ((TextBox)Field(form, "textBox_passwd")).Text);
                     Assert.Equal("2", ((TextBox)Field(form, "TextBox_refreshRate")).Text);
-                    Assert.Equal("IVR", ((ComboBox)Field(form, "comboBox1_statusReporting")).SelectedItem);
+                    Assert.Equal("IVR", ((ComboBox)Field(form, "comboBox_statusReporting")).SelectedItem);
                     Assert.Equal(3u, form.numberOfSends);
 
                     ((TextBox)Field(form, "IpTextBox")).Text = "127.0.0.1";
                     ((TextBox)Field(form, "textBox_passwd")).Text = "changed";
                     ((TextBox)Field(form, "textBox_wakeup")).Text = "";
                     ((TextBox)Field(form, "textBox_ttl")).Text = "64";
-                    ((ComboBox)Field(form, "comboBox1_collectionWindow")).SelectedIndex = 0;
+                    ((ComboBox)Field(form, "comboBox_collectionWindow")).SelectedIndex = 0;
                     Click(form, "button_configApply_Click");
 
                     Assert.Equal("127.0.0.1", config.getItem("ip"));
