@@ -77,7 +77,7 @@ namespace RtdView
 
         /// <summary>
         /// Reports whether the given step has completed since the last reset. The logout flag is
-        /// never set in the code shown, so that step always reports false.
+        /// never set, so that step always reports false.
         /// </summary>
         public bool singleStepSuccess(RTD_API req)
         {
@@ -2246,7 +2246,8 @@ namespace RtdView
             netCheck,
             login,
             /// <summary>
-            /// No path shown ever sets login1.
+            /// Set by the housekeeping tick after fifteen seconds in login, when the login is
+            /// taken to be blocked.
             /// </summary>
             login1,
             starting,
